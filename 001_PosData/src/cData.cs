@@ -187,6 +187,7 @@ namespace Pos.Data
             {
                 string separator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 int pos = sQuantity.IndexOf(separator);
+                if (pos < 0) { pos = sQuantity.Length; sQuantity += separator; } // a whole number has no separator
                 long _Long = Convert.ToInt64(sQuantity.Substring(0, pos)) * 1000;
                 // Padding to three digits turns the text fraction back into thousandths. Example:
                 // ".5" becomes 500, not 5.

@@ -779,7 +779,7 @@ namespace Pos.FiscalPrinters
 
         internal HCP_Sekunda()
         {
-            this._type = PrinterType.Interga;
+            this._type = PrinterType.Sekunda;
         }
 
         public override int WritePlu(int PluCode, string Name, string Barcode, int Price, int Vat)

@@ -1,9 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Threading;
-using Pos.Exceptions;
-using Pos.Data;
-using Microsoft.Win32;
 
 namespace Pos.FiscalPrinters
 {
@@ -16,7 +13,6 @@ namespace Pos.FiscalPrinters
 		public Galeb():base()
 		{
 			_driver = null;
-			this._type = Pos.Define.PrinterType.PRINTER_GALEB;
 			this._port = new GalebPortController ();
 		}
 		/// <summary>
@@ -443,8 +439,8 @@ namespace Pos.FiscalPrinters
 					if (Price1 != ChangePrice)
 					{
 						//promeni cenu
-						string tempstring = "C" + PluCode + "," + ChangePrice.ToString(Pos.Define.Digits.Neutral);
-						msg = _driver.SendMessage( 0x6B /*k*/, tempstring );
+						string pricestring = "C" + PluCode + "," + ChangePrice.ToString(Pos.Define.Digits.Neutral);
+						msg = _driver.SendMessage( 0x6B /*k*/, pricestring );
 						// Any reply whose first field does not contain P counts as a failure.
 						if (msg.Length == 0 || (msg.Length > 0 && ! msg[0].Contains ("P") ))
 							throw new FiscalPrinterException

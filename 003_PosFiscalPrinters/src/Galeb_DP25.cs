@@ -30,7 +30,7 @@ namespace Pos.FiscalPrinters
         public Galeb_DP25()
         {
             _driver = new Driver_DP25(_port);
-            _type = PrinterType.Galeb_DP25;
+            _type = PrinterType.Dp25;
         }
 
         #endregion

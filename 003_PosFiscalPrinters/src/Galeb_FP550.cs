@@ -1,8 +1,5 @@
 using System;
 using System.IO.Ports;
-using Pos.Exceptions;
-using Pos.Data;
-using Microsoft.Win32;
 
 namespace Pos.FiscalPrinters
 {
@@ -31,7 +28,7 @@ namespace Pos.FiscalPrinters
 		public Galeb_FP550() : base()
 		{
 			this._driver = new Driver_FP550 (this._port);
-			this._type = Pos.Define.PrinterType.PRINTER_GALEB_FP_550;
+			this._type = Pos.Define.PrinterType.Fp550;
 		}
 		public override int LoginOperator(string OperatorName)
 		{

@@ -27,8 +27,8 @@ namespace Pos.FiscalPrinters
             }
 
             // A threshold of one byte makes DataReceived fire for each arrival, so the reader
-            // wakes promptly.
-            serialPort.ReceivedBytesThreshold = 1;
+            // wakes promptly. Mono does not implement the setter (and SerialPortManager polls there).
+            try { serialPort.ReceivedBytesThreshold = 1; } catch (System.NotImplementedException) { }
             serialPort.ReadTimeout = ReadTimeout;
             serialPort.WriteTimeout = WriteTimeout;
             serialPort.PortName = PortName;

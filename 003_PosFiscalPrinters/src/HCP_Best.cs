@@ -18,7 +18,7 @@ namespace Pos.FiscalPrinters
         
         internal HCP_Best()
         {
-            _type = PrinterType.HCP_Best;
+            _type = PrinterType.Best;
         }
 
         public override int Drawer()

@@ -27,6 +27,9 @@ namespace Pos.FiscalPrinters
             serialPort = new SerialPort();
             EventRead = new AutoResetEvent(false);
             serialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
+            // Mono never raises DataReceived, so there a thread wakes the reader while bytes wait.
+            if (System.Type.GetType("Mono.Runtime") != null)
+                new Thread(delegate () { while (true) { try { if (serialPort.IsOpen && serialPort.BytesToRead > 0) EventRead.Set(); } catch { } Thread.Sleep(10); } }) { IsBackground = true }.Start();
         }
 
         /// <summary>

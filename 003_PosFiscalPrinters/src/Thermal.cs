@@ -18,7 +18,7 @@ namespace Pos.FiscalPrinters
 
         internal Thermal()
         {
-            _type = PrinterType.Thermal;
+            _type = PrinterType.ThermalPrinter;
         }
 
         public override int TextMaxLength

@@ -13,7 +13,7 @@ namespace Pos.FiscalPrinters
 
 		public Zero()
 		{
-			this._type = Pos.Define.PrinterType.PRINTER_ZERO;
+			this._type = Pos.Define.PrinterType.Zero;
 			// Fixed PIB and IBFM; GetInfo returns these without any connection.
 			this._pib = "000000000"; //osobitan slucaj posebno za zero stampac. sluzi samo za razvoj!
 			this._ibfm= "ZZ000000"; //osobitan slucaj posebno za zero stampac. sluzi samo za razvoj!

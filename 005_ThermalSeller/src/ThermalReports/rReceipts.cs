@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Pos.Data;
 using Pos.Define;
 
-using ThermalSeller.src.Reports.dsReports;
+using static ThermalSeller.src.Reports.dsReports;
 using ThermalSeller;
 
 namespace ThermalReports

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using Pos.Data;
 using ThermalSeller;
-using ThermalSeller.src.Reports.dsReports;
+using static ThermalSeller.src.Reports.dsReports;
 
 namespace ThermalReports
 {

@@ -152,6 +152,6 @@ namespace ThermalSeller
         private System.Windows.Forms.Button buttonNext;
         private System.Windows.Forms.TextBox textBoxFilter;
         private System.Windows.Forms.Label labelTable;
-        private GridHeader tableHeader;
+        private Pos.Data.GridHeader tableHeader;
     }
 }

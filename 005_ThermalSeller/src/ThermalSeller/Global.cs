@@ -93,7 +93,7 @@ namespace ThermalSeller
                                     User.EcrNumber = FmLogIn.EcrNumber;
                                     // Only waiters in restaurant mode go through table selection;
                                     // everyone else opens the main form on table 1.
-                                    if (User.Type == Pos.Data.UserType.Waiter && Configuration.ApplicationSettings.RestaurantMode)
+                                    if (User.Type == Pos.Data.UserType.Kasir && Configuration.ApplicationSettings.RestaurantMode)
                                     {
                                         State = 1;
                                     }

@@ -209,7 +209,7 @@ namespace ThermalSeller
                 // Asks the printer whether a receipt is still open, whether a copy is pending, how
                 // many items it holds and the paid amounts. Everything below relies on these
                 // values.
-                fiscalPrinter.FiscalTransactionStatus(ref openReceipt, ref topCopy, ref index, ref trnAmount, ref fpAmount);
+                fiscalPrinter.FiscalTransactionStatus(out openReceipt, out topCopy, out index, out trnAmount, out fpAmount);
                 if (openReceipt)
                 {
                     DialogResult dialogRes = InformationBox.ShowDialog("Postoji otvoren fiskalni račun!\nDa li želite da pokrenete sinhronizovano zatvaranje fiskalnog računa?",

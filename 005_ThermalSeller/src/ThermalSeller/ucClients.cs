@@ -60,7 +60,7 @@ namespace ThermalSeller
         public void SetConfig(UserType Type)
         {
             this.Type = Type;
-            buttonChange.Visible = Type == UserType.Administration;
+            buttonChange.Visible = Type == UserType.Menadžer;
             // Row 0 of the grid is the header, so the row count shown is RowsCount - 1.
             if (cData.Scroll2Next(gridClients, 0, true))
                 labelCnt.Text = "1/" + (gridClients.RowsCount - 1).ToString();
@@ -347,7 +347,7 @@ namespace ThermalSeller
         }
         private void gridClients_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (Type != UserType.Administration) return;
+            if (Type != UserType.Menadžer) return;
             // A double-click on the header row is ignored, so it does not open the edit dialog.
             if (e.Y < gridClients.DefaultHeight) return;
             buttonChange.PerformClick();

@@ -645,7 +645,7 @@ namespace ThermalSeller
                 case '-':
                     string qty = s.Substring(1);
                     Decimal dec = 0;
-                    if (!cData.isQuantityFormat(qty, ref dec))
+                    if (!cData.isQuantityFormat(qty, out dec))
                     {
                         NotifyError("Neispravan format za količinu: " + qty + "!");
                         return;

@@ -89,7 +89,7 @@ namespace ThermalSeller
             Type = type;
             switch (Type)
             {
-                case UserType.Admin:
+                case UserType.Menadžer:
                     this.buttonDelete.Visible = true;
                     this.buttonDeleteAll.Visible = true;
                     this.buttonChange.Visible = true;
@@ -98,7 +98,7 @@ namespace ThermalSeller
                     this.buttonLoad.Visible = true;
                     this.buttonSale.Visible = false;
                     break;
-                case UserType.Waitress:
+                case UserType.Kasir:
                     this.buttonDelete.Visible = false;
                     this.buttonDeleteAll.Visible = false;
                     this.buttonChange.Visible = false;
@@ -123,7 +123,7 @@ namespace ThermalSeller
                     e.Handled = true;
                     // F8 is shared: it imports items for an admin and sells the selected item for
                     // everyone else.
-                    if (Type == Pos.Data.UserType.Admin)
+                    if (Type == Pos.Data.UserType.Menadžer)
                         this.buttonLoad.PerformClick();
                     else
                         this.buttonSale.PerformClick();
@@ -298,7 +298,7 @@ namespace ThermalSeller
                 }
                 // An admin search with exactly one match goes straight to adding stock. A search
                 // with several matches, or any search by staff, just redraws the filtered list.
-                if ((toDrawItems.Rows.Count == 1) && (Type == UserType.Admin))
+                if ((toDrawItems.Rows.Count == 1) && (Type == UserType.Menadžer))
                 {
                     #region Message Area
                     DsItems.TbItemsRow ItemRow = (DsItems.TbItemsRow)toDrawItems.Rows[0];
@@ -836,7 +836,7 @@ namespace ThermalSeller
 
                 return;
             }
-            if (Type == UserType.Admin)
+            if (Type == UserType.Menadžer)
                 buttonChange.PerformClick();
             else
                 buttonSale.PerformClick();

@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using InfoBox;
+using Pos.Data;
+
+namespace ThermalSeller
+{
+    /// <summary>
+    /// Discount (1/100 %) for every line of the receipt. Until OK, GetControlData gives the
+    /// discount the dialog was opened with.
+    /// </summary>
+    public partial class FmDiscount : FrmBase
+    {
+        private long m_total;
+        private int m_discount;
+
+        public FmDiscount(long total, int discount)
+        {
+            InitializeComponent();
+            m_total = total;
+            m_discount = discount;
+            labelTotal.Text = "Ukupno: " + cData.MaskValue(total);
+            textBoxDiscount.Text = cData.MaskValue(discount);
+            textBoxDiscount.SelectAll();
+            ActiveControl = textBoxDiscount;
+        }
+
+        public int GetControlData()
+        {
+            return m_discount;
+        }
+
+        /// <summary>Discount in 1/100 %, or -1 when the text is not a discount from 0 to 100 %.</summary>
+        private int ParseDiscount()
+        {
+            decimal value;
+            if (!cData.IsValueFormat(textBoxDiscount.Text.Trim(), out value) || value > 100)
+                return -1;
+            return (int)Math.Round(value * 100, MidpointRounding.AwayFromZero);
+        }
+
+        private void textBoxDiscount_TextChanged(object sender, EventArgs e)
+        {
+            int discount = ParseDiscount();
+            labelNewTotal.Text = discount < 0 ? "" : "Sa popustom: " + cData.MaskValue(m_total - (long)Math.Round(m_total * discount / 10000M, MidpointRounding.AwayFromZero));
+        }
+
+        private void buttonOk_Click(object sender, EventArgs e)
+        {
+            int discount = ParseDiscount();
+            if (discount < 0)
+            {
+                InformationBox.ShowDialog("Neispravan popust!\nIspravne vrednosti: " + cData.MaskValue(0) + " do " + cData.MaskValue(10000), "GREŠKA", Icons.Error);
+                textBoxDiscount.SelectAll();
+                return;
+            }
+            m_discount = discount;
+            DialogResult = DialogResult.OK;
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Pos.Data;
+using Pos.Define;
+using ThermalReports;
+using ThermalSeller;
+using Xunit;
+
+namespace Tests.ThermalSeller
+{
+    public class ReportsTests
+    {
+        static readonly DateTime Day1 = new DateTime(2024, 3, 1), Day2 = new DateTime(2024, 3, 2);
+
+        static string NewData()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "ts_rep_" + Guid.NewGuid().ToString("N")) + "\\Data";
+            Global.Configuration = new cConfiguration();
+            Global.Configuration.LoadConfiguration(data);
+            Global.dbThermal = new DbThermal();
+            Global.dbThermal.Load(data);
+            return data;
+        }
+
+        // One day file as tbFiscalReceipts.SaveDataTable writes it; a receipt is {id, client, total, card, cheque, pdv}.
+        static void SaveDay(DateTime day, params int[][] receipts)
+        {
+            DsFiscalReceipt ds = new DsFiscalReceipt();
+            foreach (int[] r in receipts)
+                ds.TbHeader.Rows.Add(r[0], day.AddHours(r[0]), 0L, (long)r[3], (long)r[4], (long)r[2], (long)r[5], r[1], 1);
+            ds.AcceptChanges();
+            ds.WriteXml(Global.dbThermal.SaleRoot + "\\" + cData.FileNameDateTime(day, true) + ".xml", XmlWriteMode.IgnoreSchema);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Click(object o, string handler)
+        {
+            // The screens confirm with modal InfoBox dialogs: a timer closes them.
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += delegate { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
+                closer.Start();
+                o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+            }
+        }
+
+        [Fact]
+        public void TurnoverOverTwoDaysHasARowPerDayAndTheTotal()
+        {
+            NewData();
+            SaveDay(Day1, new[] { 1, 0, 1000, 300, 200, 100 }, new[] { 2, 0, 400, 0, 0, 40 });
+            SaveDay(Day2, new[] { 3, 0, 250, 250, 0, 25 });
+            SaveDay(Day2.AddDays(1), new[] { 4, 0, 777, 0, 0, 77 });
+            using (FmMain main = new FmMain())
+            using (ucReports reports = new ucReports())
+            {
+                reports.Init(main, new ProgressBar());
+                ((DateTimePicker)Field(reports, "dateTimeStart")).Value = Day1;
+                ((DateTimePicker)Field(reports, "dateTimeEnd")).Value = Day2;
+                Click(reports, "buttonShow_Click");
+                Click(reports, "buttonShow_Click");
+                DataTable shown = (DataTable)Field(reports, "Shown");
+                Assert.Equal(3, shown.Rows.Count);
+                Assert.Equal(new object[] { Day1.ToShortDateString(), cData.MaskValue(900), cData.MaskValue(300), cData.MaskValue(200), cData.MaskValue(1400), cData.MaskValue(140) }, shown.Rows.Find(Day1.ToShortDateString()).ItemArray);
+                Assert.Equal(cData.MaskValue(250), shown.Rows.Find(Day2.ToShortDateString())["Ukupno"]);
+                Assert.Equal(new object[] { "UKUPNO:", cData.MaskValue(900), cData.MaskValue(550), cData.MaskValue(200), cData.MaskValue(1650), cData.MaskValue(165) }, shown.Rows[2].ItemArray);
+
+                ((DateTimePicker)Field(reports, "dateTimeStart")).Value = Day1.AddDays(-9);
+                ((DateTimePicker)Field(reports, "dateTimeEnd")).Value = Day1.AddDays(-8);
+                Click(reports, "buttonShow_Click");
+                Assert.Null(Field(reports, "Shown"));
+            }
+        }
+
+        [Fact]
+        public void ClientReportSumsPerClientSkippingNoneAndUnknown()
+        {
+            NewData();
+            DsClients.TbClientsDataTable clients = new DsClients.TbClientsDataTable();
+            foreach (string name in new[] { "Prodavnica", "Kupac" })
+            {
+                DsClients.TbClientsRow row = clients.NewTbClientsRow();
+                row.ClCompany = name;
+                clients.Rows.Add(row);
+            }
+            SaveDay(Day1, new[] { 1, 2, 1000, 300, 200, 0 }, new[] { 2, 1, 500, 500, 0, 0 }, new[] { 3, 2, 400, 0, 0, 0 },
+                new[] { 4, 0, 999, 0, 0, 0 }, new[] { 5, 7, 999, 0, 0, 0 });
+            DataTable result = new rClients().CalculateReport(tbFiscalReceipts.LoadAll(Global.dbThermal.SaleRoot, Day1, Day1, new ProgressBar()), clients, new ProgressBar());
+            Assert.Equal(2, result.Rows.Count);
+            Assert.Equal(new object[] { "Kupac", cData.MaskValue(900), cData.MaskValue(300), cData.MaskValue(200), cData.MaskValue(1400) }, result.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "Prodavnica", cData.MaskValue(0), cData.MaskValue(500), cData.MaskValue(0), cData.MaskValue(500) }, result.Rows[1].ItemArray);
+        }
+
+        [Fact]
+        public void FooterLinesSavedOnServicesAreKeptInConfiguration()
+        {
+            string data = NewData();
+            using (FmMain main = new FmMain())
+            using (ucServices services = new ucServices())
+            {
+                services.Init(main, new ProgressBar());
+                services.ShowControl();
+                ((TextBox)Field(services, "textBoxLines")).Lines = new[] { "Hvala na poseti!", "", "Kod: @" };
+                ((CheckBox)Field(services, "checkBoxPrint")).Checked = true;
+                Click(services, "buttonSave_Click");
+            }
+            cConfiguration saved = new cConfiguration();
+            saved.LoadConfiguration(data);
+            Assert.True(saved.PrintInfo.Active);
+            Assert.Equal(new[] { "Hvala na poseti!", "Kod: @" }, saved.PrintInfo.Lines);
+        }
+    }
+}
