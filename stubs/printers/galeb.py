@@ -1,12 +1,13 @@
 #!/usr/bin/env python3
 """Stand-in for a Galeb FP550 or DP25 fiscal printer on the far end of a serial line (Driver_Galeb).
 Run it behind socat, which gives the program a pty to open as its port:
-    socat pty,raw,echo=0,link=/tmp/fp550 EXEC:'python3 galeb.py fp550'     (or dp25; --open: start
-with a fiscal receipt left open). Frames: host 01 LEN SEQ CMD data 05 C1..C4 03, reply
+    socat pty,raw,echo=0,link=/tmp/fp550 EXEC:'python3 galeb.py fp550 --state /tmp/fp550.json'
+(or dp25). --state FILE keeps the printer's memory across restarts; --open starts with a fiscal
+receipt open, as a sale cut short leaves it. Frames: host 01 LEN SEQ CMD data 05 C1..C4 03, reply
 01 LEN SEQ CMD data 04 S0..S5 05 C1..C4 03; the checksum is the sum from LEN to 05 as four hex
 digits sent as 0x30+digit. It keeps the PLU table, the open receipts, the day's turnover and the
 counters, and logs frames and printing to stderr."""
-import os, re, sys
+import json, os, re, sys
 from decimal import Decimal, InvalidOperation
 
 MODEL = sys.argv[1].lower()
@@ -16,11 +17,17 @@ TARIFFS = '\xc0\xc3\xc4\x80\xc5\xc6\xc8\xa3\xca'
 RATES = ['0.00', None, None, '20.00', '10.00', None, None, None, None]
 REPORTS = {'fp550': {'0A': 'Z', '2': 'X'}, 'dp25': {'0': 'Z', '1': 'X'}}[MODEL]
 
+STATE = sys.argv[sys.argv.index('--state') + 1] if '--state' in sys.argv else None
 plu = {}                     # code -> [tariff, price (hundredths), name, sold (thousandths)]
 listed = []                  # codes still to give for k "N"
-receipt = {'items': 0, 'total': 0, 'paid': 0} if '--open' in sys.argv else None
+receipt = None
 nonfiscal = False
 counters = {'all': 0, 'fiscal': 0, 'z': 0, 'day': 0}
+if STATE and os.path.exists(STATE):
+    with open(STATE) as f:
+        plu, receipt, nonfiscal, counters = json.load(f)
+if '--open' in sys.argv and receipt is None:
+    receipt = {'items': 0, 'total': 0, 'paid': 0}
 operator, display = '', ['', '']
 
 
@@ -195,6 +202,9 @@ def answer(frame):
         out = ''
         status[e.byte] |= e.bit
     status[2] |= (0x08 if receipt is not None else 0) | (0x20 if nonfiscal else 0)
+    if STATE:
+        with open(STATE, 'w') as f:
+            json.dump([plu, receipt, nonfiscal, counters], f)
     data = out.encode('latin-1')
     body = bytes([len(data) + 0x2B, seq, frame[3]]) + data + b'\x04' + bytes(s | 0x80 for s in status) + b'\x05'
     return b'\x01' + body + checksum(body) + b'\x03'
