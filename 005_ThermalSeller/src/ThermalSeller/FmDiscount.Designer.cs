@@ -20,7 +20,6 @@ namespace ThermalSeller
             this.labelTotal = new System.Windows.Forms.Label();
             this.labelDiscount = new System.Windows.Forms.Label();
             this.textBoxDiscount = new System.Windows.Forms.TextBox();
-            this.labelNewTotal = new System.Windows.Forms.Label();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonOk = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -37,11 +36,6 @@ namespace ThermalSeller
             this.textBoxDiscount.Size = new System.Drawing.Size(220, 26);
             this.textBoxDiscount.TabIndex = 0;
             this.textBoxDiscount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.labelNewTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
-            this.labelNewTotal.ForeColor = System.Drawing.Color.Navy;
-            this.labelNewTotal.Location = new System.Drawing.Point(12, 75);
-            this.labelNewTotal.Name = "labelNewTotal";
-            this.labelNewTotal.Size = new System.Drawing.Size(356, 20);
             this.buttonCancel.BackColor = System.Drawing.Color.White;
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.FlatAppearance.BorderColor = System.Drawing.Color.Firebrick;
@@ -50,7 +44,7 @@ namespace ThermalSeller
             this.buttonCancel.ForeColor = System.Drawing.Color.Firebrick;
             this.buttonCancel.Image = global::ThermalSeller.Properties.Resources.Cancel_32;
             this.buttonCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.buttonCancel.Location = new System.Drawing.Point(12, 110);
+            this.buttonCancel.Location = new System.Drawing.Point(12, 80);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(170, 44);
             this.buttonCancel.TabIndex = 2;
@@ -64,7 +58,7 @@ namespace ThermalSeller
             this.buttonOk.ForeColor = System.Drawing.Color.DarkGreen;
             this.buttonOk.Image = global::ThermalSeller.Properties.Resources.Confirm_32;
             this.buttonOk.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.buttonOk.Location = new System.Drawing.Point(198, 110);
+            this.buttonOk.Location = new System.Drawing.Point(198, 80);
             this.buttonOk.Name = "buttonOk";
             this.buttonOk.Size = new System.Drawing.Size(170, 44);
             this.buttonOk.TabIndex = 1;
@@ -72,15 +66,13 @@ namespace ThermalSeller
             this.buttonOk.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.buttonOk.UseVisualStyleBackColor = false;
             this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
-            this.textBoxDiscount.TextChanged += new System.EventHandler(this.textBoxDiscount_TextChanged);
             this.AcceptButton = this.buttonOk;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(384, 166);
+            this.ClientSize = new System.Drawing.Size(384, 136);
             this.Controls.Add(this.labelTotal);
             this.Controls.Add(this.labelDiscount);
             this.Controls.Add(this.textBoxDiscount);
-            this.Controls.Add(this.labelNewTotal);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonOk);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -99,7 +91,6 @@ namespace ThermalSeller
         private System.Windows.Forms.Label labelTotal;
         private System.Windows.Forms.Label labelDiscount;
         private System.Windows.Forms.TextBox textBoxDiscount;
-        private System.Windows.Forms.Label labelNewTotal;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonOk;
     }

@@ -11,13 +11,11 @@ namespace ThermalSeller
     /// </summary>
     public partial class FmDiscount : FrmBase
     {
-        private long m_total;
         private int m_discount;
 
         public FmDiscount(long total, int discount)
         {
             InitializeComponent();
-            m_total = total;
             m_discount = discount;
             labelTotal.Text = "Ukupno: " + cData.MaskValue(total);
             textBoxDiscount.Text = cData.MaskValue(discount);
@@ -37,12 +35,6 @@ namespace ThermalSeller
             if (!cData.IsValueFormat(textBoxDiscount.Text.Trim(), out value) || value > 100)
                 return -1;
             return (int)Math.Round(value * 100, MidpointRounding.AwayFromZero);
-        }
-
-        private void textBoxDiscount_TextChanged(object sender, EventArgs e)
-        {
-            int discount = ParseDiscount();
-            labelNewTotal.Text = discount < 0 ? "" : "Sa popustom: " + cData.MaskValue(m_total - (long)Math.Round(m_total * discount / 10000M, MidpointRounding.AwayFromZero));
         }
 
         private void buttonOk_Click(object sender, EventArgs e)

@@ -92,10 +92,7 @@ namespace ThermalSeller
                     textBoxCash.Focus();
                     break;
                 case Keys.F10:
-                    textBoxCash.Focus();
-                    // F10 focuses cash and sends Tab, which moves on to the card box next in tab
-                    // order.
-                    SendKeys.Send("{TAB}");
+                    textBoxCard.Focus();
                     break;
                 case Keys.F11:
                     textBoxCheque.Focus();
@@ -222,7 +219,7 @@ namespace ThermalSeller
                 string Price = cData.MaskValue(priceValue).Replace(" ", "");
                 StringBuilder StrIn = new StringBuilder(Printer.DisplayMaxLength + 1);
                 StrIn.Append(Price);
-                StrIn.Append(' ', Printer.DisplayMaxLength - textBoxTotal.Text.Length - StrIn.Length);
+                StrIn.Append(' ', Math.Max(0, Printer.DisplayMaxLength - textBoxTotal.Text.Length - StrIn.Length));
                 StrIn.Append(textBoxTotal.Text.Replace(" ", ""));
                 return StrIn.ToString();
             }
@@ -427,7 +424,7 @@ namespace ThermalSeller
                 int Discount = 0;
                 int Price = item.Price;
 
-                DataRow ClientRow = clientsList.SelectedRow;
+                DataRow ClientRow = TbClients.Table.FindByClID(Sell.HeaderToSell.ClClientID);
                 // A client discount is applied only to newly added lines and only when automatic
                 // client discount is on. Lines already on the receipt keep their own discount.
                 if (ClientRow != null && appSettings.AutoClientDiscount)
@@ -637,8 +634,6 @@ namespace ThermalSeller
         private void DoWork()
         {
             string s = textBoxSearch.Text.Trim().Replace("\r", "");
-            // s[0] needs at least one character. The caller only checks Text.Length before
-            // trimming, so input made only of spaces reaches this line empty.
             switch (s[0])
             {
                 case '+':
@@ -962,7 +957,7 @@ namespace ThermalSeller
         /// Removes the sold quantity from stock for each line and then saves stock and fiscal
         /// tables. On any failure the stock changes are rolled back.
         /// </summary>
-        private bool UpdateDataBase(DsFiscalReceipt.TbItemsDataTable Items)
+        private bool UpdateDataBase(DsFiscalReceipt.TbItemsDataTable Items, ThSale Sale)
         {
             try
             {
@@ -981,6 +976,7 @@ namespace ThermalSeller
             catch (Exception ex)
             {
                 TbStockItems.RejectChanges();
+                Sale.Abort();
                 m_log.Error(ex.GetType() + "\n" + ex.Message + "\n" + ex.StackTrace);
                 InfoBox.InformationBox.ShowDialog("Greška pri sinhronizaciji baze artikala!\n" + ex.Message, "GREŠKA", Icons.Error);
                 return false;
@@ -1117,7 +1113,7 @@ namespace ThermalSeller
 
                 if (!OpenFiscalReceipt(newFiscalReceipt, Sale)) return;
 
-                if (!UpdateDataBase(newFiscalReceipt.TbItems)) return;
+                if (!UpdateDataBase(newFiscalReceipt.TbItems, Sale)) return;
 
                 if (!PrintFiscalReceipt(newFiscalReceipt, Sale)) return;
 
@@ -1171,7 +1167,7 @@ namespace ThermalSeller
                         CancelItemToSell(ItemToDelete, 0, true);
                         break;
                     case Keys.Return:
-                        if (textBoxSearch.Text.Length > 0)
+                        if (textBoxSearch.Text.Trim().Length > 0)
                         {
                             DoWork();
                             textBoxSearch.Select(0, textBoxSearch.Text.Length);  // set everytime, because of bug
