@@ -154,9 +154,8 @@ namespace ThermalRecovery
                                 Directory.Delete(DestPath, true);
 
                         Directory.CreateDirectory(DestPath);
-                        // 7za extracts into the current directory, so the working directory must
-                        // be the application folder for the archive's top-level folder to land in
-                        // Data.
+                        // 7za.exe is found in the application folder; the archive's top-level
+                        // Data folder is extracted into DestPath's parent.
                         Directory.SetCurrentDirectory(Application.StartupPath);
 
                         ProcessStartInfo start = new ProcessStartInfo();
@@ -166,7 +165,7 @@ namespace ThermalRecovery
 
                         start.FileName = "7za.exe";
                         start.WindowStyle = ProcessWindowStyle.Hidden;
-                        start.Arguments = "x \"" + sourcefileName + "\" -y";
+                        start.Arguments = "x \"" + sourcefileName + "\" -o\"" + Path.GetDirectoryName(DestPath) + "\" -y";
 
                         Process p = Process.Start(start);
                         p.WaitForExit();

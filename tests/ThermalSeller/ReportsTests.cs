@@ -7,6 +7,7 @@ using Pos.Data;
 using Pos.Define;
 using ThermalReports;
 using ThermalSeller;
+using ThermalSeller.src.Reports;
 using Xunit;
 
 namespace Tests.ThermalSeller
@@ -25,22 +26,26 @@ namespace Tests.ThermalSeller
             return data;
         }
 
-        // One day file as tbFiscalReceipts.SaveDataTable writes it; a receipt is {id, client, total, card, cheque, pdv}.
+        // One day file as tbFiscalReceipts.SaveDataTable writes it; a receipt is {id, client, total, card, cheque, pdv}
+        // with one item of price = total, sold 1.5.
         static void SaveDay(DateTime day, params int[][] receipts)
         {
             DsFiscalReceipt ds = new DsFiscalReceipt();
             foreach (int[] r in receipts)
+            {
                 ds.TbHeader.Rows.Add(r[0], day.AddHours(r[0]), 0L, (long)r[3], (long)r[4], (long)r[2], (long)r[5], r[1], 1);
+                ds.TbItems.Rows.Add(r[0], "Hleb", 7, "860", r[2], 1500, 0);
+            }
             ds.AcceptChanges();
             ds.WriteXml(Global.dbThermal.SaleRoot + "\\" + cData.FileNameDateTime(day, true) + ".xml", XmlWriteMode.IgnoreSchema);
         }
 
-        static object Field(object o, string name)
+        internal static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        static void Click(object o, string handler)
+        internal static void Click(object o, string handler)
         {
             // The screens confirm with modal InfoBox dialogs: a timer closes them.
             using (Timer closer = new Timer { Interval = 200 })
@@ -55,9 +60,9 @@ namespace Tests.ThermalSeller
         public void TurnoverOverTwoDaysHasARowPerDayAndTheTotal()
         {
             NewData();
-            SaveDay(Day1, new[] { 1, 0, 1000, 300, 200, 100 }, new[] { 2, 0, 400, 0, 0, 40 });
-            SaveDay(Day2, new[] { 3, 0, 250, 250, 0, 25 });
             SaveDay(Day2.AddDays(1), new[] { 4, 0, 777, 0, 0, 77 });
+            SaveDay(Day2, new[] { 3, 0, 250, 250, 0, 25 });
+            SaveDay(Day1, new[] { 1, 0, 1000, 300, 200, 100 }, new[] { 2, 0, 400, 0, 0, 40 });
             using (FmMain main = new FmMain())
             using (ucReports reports = new ucReports())
             {
@@ -68,8 +73,8 @@ namespace Tests.ThermalSeller
                 Click(reports, "buttonShow_Click");
                 DataTable shown = (DataTable)Field(reports, "Shown");
                 Assert.Equal(3, shown.Rows.Count);
-                Assert.Equal(new object[] { Day1.ToShortDateString(), cData.MaskValue(900), cData.MaskValue(300), cData.MaskValue(200), cData.MaskValue(1400), cData.MaskValue(140) }, shown.Rows.Find(Day1.ToShortDateString()).ItemArray);
-                Assert.Equal(cData.MaskValue(250), shown.Rows.Find(Day2.ToShortDateString())["Ukupno"]);
+                Assert.Equal(new object[] { Day1.ToShortDateString(), cData.MaskValue(900), cData.MaskValue(300), cData.MaskValue(200), cData.MaskValue(1400), cData.MaskValue(140) }, shown.Rows[0].ItemArray);
+                Assert.Equal(new object[] { Day2.ToShortDateString(), cData.MaskValue(250) }, new[] { shown.Rows[1][0], shown.Rows[1]["Ukupno"] });
                 Assert.Equal(new object[] { "UKUPNO:", cData.MaskValue(900), cData.MaskValue(550), cData.MaskValue(200), cData.MaskValue(1650), cData.MaskValue(165) }, shown.Rows[2].ItemArray);
 
                 ((DateTimePicker)Field(reports, "dateTimeStart")).Value = Day1.AddDays(-9);
@@ -96,6 +101,27 @@ namespace Tests.ThermalSeller
             Assert.Equal(2, result.Rows.Count);
             Assert.Equal(new object[] { "Kupac", cData.MaskValue(900), cData.MaskValue(300), cData.MaskValue(200), cData.MaskValue(1400) }, result.Rows[0].ItemArray);
             Assert.Equal(new object[] { "Prodavnica", cData.MaskValue(0), cData.MaskValue(500), cData.MaskValue(0), cData.MaskValue(500) }, result.Rows[1].ItemArray);
+        }
+
+        [Fact]
+        public void ReceiptCashAndItemAndStockValuesComeFromTheirParts()
+        {
+            NewData();
+            SaveDay(Day1, new[] { 1, 0, 1000, 300, 200, 0 });
+            dsReports.DnevniRacunZaglavljeDataTable headers;
+            dsReports.DnevniRacunStavkeDataTable items;
+            Assert.True(new rReceipts(Global.dbThermal.Users, Global.dbThermal.Clients, Global.Configuration.Vat)
+                .CalculateReport(tbFiscalReceipts.LoadAll(Global.dbThermal.SaleRoot, Day1, Day1, new ProgressBar()), new ProgressBar(), out headers, out items));
+            Assert.Equal(cData.MaskValue(500), headers[0].ClCash);
+            Assert.Equal(cData.MaskValue(1500), items[0].ClValue);
+
+            foreach (int[] i in new[] { new[] { 1, 1250, 1500 }, new[] { 2, 5, 500 } })
+            {
+                cItem item = new cItem { Plu = i[0], Name = "A" + i[0], Price = i[1], Quantity = i[2] };
+                Global.dbThermal.Items.UpdateItem(ref item);
+            }
+            DataTable stock = new rStorage().CalculateReport(Global.dbThermal, Global.Configuration, new ProgressBar());
+            Assert.Equal(new[] { cData.MaskValue(1875), cData.MaskValue(3) }, new[] { stock.Select("Plu = 1")[0]["Vrednost"], stock.Select("Plu = 2")[0]["Vrednost"] });
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using Pos.Define;
+using ThermalRecovery;
 using ThermalSeller;
 using Xunit;
 
@@ -16,23 +18,55 @@ namespace Tests.ThermalSeller
             return dir;
         }
 
-        [Fact]
-        public void FreshConfigurationGetsDefaultsAndKeepsSavedChanges()
+        // Saved through the screen as FmMain joins it; a baud rate that is no number saves nothing.
+        [Theory]
+        [InlineData("19200", true)]
+        [InlineData("brzo", false)]
+        public void SettingsSavedOnTheScreenAreReloadedWithThePrinterVats(string baud, bool saved)
         {
-            string dir = NewDir();
+            string dir = NewDir(), data = dir + "\\Data";
+            Global.Configuration = new cConfiguration();
+            Global.Configuration.LoadConfiguration(data);
+            Global.license = new Pos.Data.cLicense();
+            Global.license.LoadLicenses(dir);
+            using (FmMain main = new FmMain())
+            using (ucSettings settings = new ucSettings())
+            {
+                settings.Init(main, Global.Sell, Global.Configuration, Global.license, new ProgressBar());
+                ((ComboBox)ReportsTests.Field(settings, "comboBoxPrinter_baud")).Text = baud;
+                ((CheckBox)ReportsTests.Field(settings, "checkBoxRestaurant")).Checked = true;
+                ((NumericUpDown)ReportsTests.Field(settings, "numTableCount")).Value = 4;
+                ReportsTests.Click(settings, "buttonSerialCheck_Click");
+            }
             var config = new cConfiguration();
-            config.LoadConfiguration(dir);
+            config.LoadConfiguration(data);
+            Assert.Equal(saved, config.ApplicationSettings.RestaurantMode);
+            Assert.Equal(saved ? 4 : 1, config.ApplicationSettings.TableCount);
+            Assert.Equal(saved ? 19200 : 9600, config.PrinterSettings.PrnBaudRate);
             Assert.Equal("Zero", config.PrinterSettings.PrnPrinterName);
-            Assert.Equal(1, config.ApplicationSettings.TableCount);
-            Assert.Equal(-1, config.Vat[8]);
+            Assert.Equal(saved ? 2000 : -1, config.Vat[3]);
+        }
 
-            config.ApplicationSettings.RestaurantMode = true;
-            config.PrinterSettings.PrnBaudRate = 19200;
+        // As ucSettings calls FmRecovery, with the data folder outside Application.StartupPath.
+        [Fact]
+        public void BackupOfTheLocalDataFolderIsRestoredIntoIt()
+        {
+            string dir = NewDir(), data = dir + "\\Data", cwd = Environment.CurrentDirectory;
+            Environment.SetEnvironmentVariable("PATH", AppDomain.CurrentDomain.BaseDirectory + ":" + Environment.GetEnvironmentVariable("PATH"));
+            var config = new cConfiguration();
+            config.LoadConfiguration(data);
+            config.PrintInfo.Lines = new[] { "Hvala" };
             config.Save();
+            Assert.Equal(0, FmRecovery.SaveBackUP(data, dir));
+            config.PrintInfo.Lines = new[] { "Drugo" };
+            config.Save();
+            File.WriteAllText(data + "\\new.xml", "");
+            try { Assert.Equal(0, FmRecovery.LoadBackUp(Directory.GetFiles(dir, "Thermal*.7z")[0], data)); }
+            finally { Environment.CurrentDirectory = cwd; }
             config = new cConfiguration();
-            config.LoadConfiguration(dir);
-            Assert.True(config.ApplicationSettings.RestaurantMode);
-            Assert.Equal(19200, config.PrinterSettings.PrnBaudRate);
+            config.LoadConfiguration(data);
+            Assert.Equal(new[] { "Hvala" }, config.PrintInfo.Lines);
+            Assert.False(File.Exists(data + "\\new.xml"));
         }
 
         [Theory]

@@ -129,6 +129,8 @@ namespace ThermalSeller
 
 					case 2: 
 						fmMain.ShowDialog();
+						// Application.Exit/Restart (backup restored, items deleted) disposes the forms: the run ends.
+						if (fmMain.IsDisposed) { bActive = false; break; }
 						FmLogIn.Clear();
 						State = 0; // natrag na login						
 						break;

@@ -122,6 +122,7 @@ namespace ThermalSeller
 
             int counter = 0;
             FileInfo[] result = Array.FindAll<FileInfo>(files, FindByDate(file_start, file_end));
+            Array.Sort<FileInfo>(result, delegate(FileInfo file1, FileInfo file2) { return String.Compare(file1.Name, file2.Name); });
             foreach (FileInfo file in result)
             {
                 try
