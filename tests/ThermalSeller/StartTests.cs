@@ -43,6 +43,7 @@ namespace Tests.ThermalSeller
         public void SplashLoadsThePreparedFolder()
         {
             Global.LocalFolder = Prepare();
+            Global.Configuration = new cConfiguration();   // the splash loads it once per run
             using (Timer watchdog = new Timer())
             using (FmMain main = new FmMain())
             using (FmInitLoad splash = new FmInitLoad(main, Global.LocalFolder + "\\" + Global.LogoFileName))

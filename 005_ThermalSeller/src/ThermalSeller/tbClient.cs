@@ -37,14 +37,14 @@ namespace ThermalSeller
             client.PIB           = row.ClPib;
             client.Acount        = row.ClAcount;
             client.Discount      = row.ClDiscount;
+            client.Note          = row.ClNote;
             client.Status        = row.ClStatus;
 
 			return client;
 		}
 		 
 		/// <summary>
-		/// ClID is not copied, so an existing row keeps its key; ClNote is written here but never
-		/// read back in Row2Client.
+		/// ClID is not copied, so an existing row keeps its key.
 		/// </summary>
 		static public void Client2Row(Pos.Data.cClient client, Pos.Define.DsClients.TbClientsRow row)
 		{
