@@ -91,6 +91,8 @@ namespace Tests
         [InlineData(1234567L, "12,345.67", "1,234.567")]
         [InlineData(5L, "0.05", "0.005")]
         [InlineData(100000L, "1,000.00", "100.000")]
+        [InlineData(-123456L, "-1,234.56", "-123.456")]
+        [InlineData(-5L, "-0.05", "-0.005")]
         public void MaskValueAndQuantity(long x, string value, string quantity)
         {
             Assert.Equal(value, cData.MaskValue(x));

@@ -216,6 +216,7 @@ namespace Pos.Data
         /// </summary>
         public static string MaskValue(long x)
         {
+            if (x < 0) return "-" + MaskValue(-x); // negative stock or amounts keep their digits together
             String decSimbol = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             String groupSimbol = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberGroupSeparator;
 
@@ -249,6 +250,7 @@ namespace Pos.Data
         /// </summary>
         public static string MaskQuantity(long x)
         {
+            if (x < 0) return "-" + MaskQuantity(-x);
             String decSimbol = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             String groupSimbol = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberGroupSeparator;
 
@@ -280,6 +282,7 @@ namespace Pos.Data
             String decSimbol = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             String groupSimbol = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberGroupSeparator;
             long longValue = x == DBNull.Value ? 0 : Convert.ToInt64(x);
+            if (longValue < 0) return "-" + MaskObject(-longValue, position);
 
             String sValue = longValue.ToString();
             int len = sValue.Length;
