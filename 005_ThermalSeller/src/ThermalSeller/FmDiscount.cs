@@ -28,25 +28,17 @@ namespace ThermalSeller
             return m_discount;
         }
 
-        /// <summary>Discount in 1/100 %, or -1 when the text is not a discount from 0 to 100 %.</summary>
-        private int ParseDiscount()
-        {
-            decimal value;
-            if (!cData.IsValueFormat(textBoxDiscount.Text.Trim(), out value) || value > 100)
-                return -1;
-            return (int)Math.Round(value * 100, MidpointRounding.AwayFromZero);
-        }
-
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            int discount = ParseDiscount();
-            if (discount < 0)
+            decimal value;
+            // A discount runs from 0 to 100 %.
+            if (!cData.IsValueFormat(textBoxDiscount.Text.Trim(), out value) || value < 0 || value > 100)
             {
                 InformationBox.ShowDialog("Neispravan popust!\nIspravne vrednosti: " + cData.MaskValue(0) + " do " + cData.MaskValue(10000), "GREŠKA", Icons.Error);
                 textBoxDiscount.SelectAll();
                 return;
             }
-            m_discount = discount;
+            m_discount = (int)Math.Round(value * 100, MidpointRounding.AwayFromZero);
             DialogResult = DialogResult.OK;
         }
     }
