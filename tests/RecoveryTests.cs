@@ -70,12 +70,15 @@ public class RecoveryTests : IDisposable
     }
 
     [Fact]
-    public void LoadBackUp_ShowsSevenZipErrorCode()
+    public void LoadBackUp_ShowsSevenZipErrorCodeAndKeepsData()
     {
         string bad = Path.Combine(tmp, "bad.7z");
         File.WriteAllText(bad, "no archive");
+        Directory.CreateDirectory(data);
+        File.WriteAllText(Path.Combine(data, "Users.xml"), "<u/>");
 
         Assert.Contains("Kod greške: 2.", Click("buttonLoadBackUp", "openFileBackup", bad));
+        Assert.Equal("<u/>", File.ReadAllText(Path.Combine(data, "Users.xml")));
     }
 
     [Fact]

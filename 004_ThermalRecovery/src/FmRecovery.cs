@@ -138,20 +138,25 @@ namespace ThermalRecovery
                         // append, which is why any file of the same name is deleted first.
                         start.Arguments = "a -t7z \"" + destinationFileName + "\" \"" + SourcePath + "\" -mx=7";
 
-                        Process p = Process.Start(start);
-                        // The call blocks until 7za exits, so calling it on the UI thread freezes
-                        // the form for the whole compression.
-                        p.WaitForExit();
+                        using(Process p = Process.Start(start))
+                        {
+                                // The call blocks until 7za exits, so calling it on the UI thread freezes
+                                // the form for the whole compression.
+                                p.WaitForExit();
 
-                        return p.ExitCode;
+                                return p.ExitCode;
+                        }
                 }
 
                 public static int LoadBackUp(string sourcefileName, string DestPath)
                 {
-                        // The Data folder is wiped before extraction, so a failed or partial
-                        // extraction leaves it empty or incomplete; there is no rollback.
+                        // The Data folder is set aside before extraction and put back when 7za
+                        // reports a failure, so a bad archive does not cost the current data.
+                        string oldPath = DestPath + ".old";
+                        if(Directory.Exists(oldPath))
+                                Directory.Delete(oldPath, true);
                         if(Directory.Exists(DestPath))
-                                Directory.Delete(DestPath, true);
+                                Directory.Move(DestPath, oldPath);
 
                         Directory.CreateDirectory(DestPath);
                         // 7za.exe is found in the application folder; the archive's top-level
@@ -167,12 +172,27 @@ namespace ThermalRecovery
                         start.WindowStyle = ProcessWindowStyle.Hidden;
                         start.Arguments = "x \"" + sourcefileName + "\" -o\"" + Path.GetDirectoryName(DestPath) + "\" -y";
 
-                        Process p = Process.Start(start);
-                        p.WaitForExit();
+                        int code;
+                        using(Process p = Process.Start(start))
+                        {
+                                p.WaitForExit();
+                                code = p.ExitCode;
+                        }
+
+                        if(Directory.Exists(oldPath))
+                        {
+                                if(code > 0)
+                                {
+                                        Directory.Delete(DestPath, true);
+                                        Directory.Move(oldPath, DestPath);
+                                }
+                                else
+                                        Directory.Delete(oldPath, true);
+                        }
 
                         // A 7za exit code of 0 means success; the caller treats any positive code
                         // as a failure.
-                        return p.ExitCode;
+                        return code;
                 }
 
                 protected override void Dispose( bool disposing )
