@@ -84,8 +84,9 @@ namespace Tests.ThermalSeller
             }
         }
 
+        // Each report is calculated twice on one instance, as a refresh of the report does.
         [Fact]
-        public void ClientReportSumsPerClientSkippingNoneAndUnknown()
+        public void ClientReportSumsPerClientSkippingNoneAndUnknownEachTime()
         {
             NewData();
             DsClients.TbClientsDataTable clients = new DsClients.TbClientsDataTable();
@@ -97,10 +98,17 @@ namespace Tests.ThermalSeller
             }
             SaveDay(Day1, new[] { 1, 2, 1000, 300, 200, 0 }, new[] { 2, 1, 500, 500, 0, 0 }, new[] { 3, 2, 400, 0, 0, 0 },
                 new[] { 4, 0, 999, 0, 0, 0 }, new[] { 5, 7, 999, 0, 0, 0 });
-            DataTable result = new rClients().CalculateReport(tbFiscalReceipts.LoadAll(Global.dbThermal.SaleRoot, Day1, Day1, new ProgressBar()), clients, new ProgressBar());
+            DsFiscalReceipt sale = tbFiscalReceipts.LoadAll(Global.dbThermal.SaleRoot, Day1, Day1, new ProgressBar());
+            rClients report = new rClients();
+            report.CalculateReport(sale, clients, new ProgressBar());
+            DataTable result = report.CalculateReport(sale, clients, new ProgressBar());
             Assert.Equal(2, result.Rows.Count);
             Assert.Equal(new object[] { "Kupac", cData.MaskValue(900), cData.MaskValue(300), cData.MaskValue(200), cData.MaskValue(1400) }, result.Rows[0].ItemArray);
             Assert.Equal(new object[] { "Prodavnica", cData.MaskValue(0), cData.MaskValue(500), cData.MaskValue(0), cData.MaskValue(500) }, result.Rows[1].ItemArray);
+            rTurnover turnover = new rTurnover();
+            turnover.CalculateReport(sale, new ProgressBar());
+            DataRow total = turnover.CalculateReport(sale, new ProgressBar()).Rows[1];
+            Assert.Equal(new object[] { "UKUPNO:", cData.MaskValue(3898) }, new[] { total[0], total["Ukupno"] });
         }
 
         [Fact]

@@ -33,7 +33,8 @@ namespace ThermalReports
 
     public DataTable CalculateReport(DsFiscalReceipt Sale, DsClients.TbClientsDataTable Clients, ProgressBar progress)
     {
-      Result.Clear();
+      // A new table each time: the one returned last time has lost its key and numeric columns.
+      Result = new dsReports.KlijentiDataTable();
       Int32 Records = Sale.TbHeader.Rows.Count;
       // Returns null when there are no receipts; otherwise a table.
       if (Records == 0) { return null; }

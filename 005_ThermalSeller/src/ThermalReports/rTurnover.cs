@@ -35,7 +35,8 @@ namespace ThermalReports
 
         public DataTable CalculateReport(DsFiscalReceipt Sale, ProgressBar progress)
         {
-            Result.Clear();
+            // A new table each time: the one returned last time has lost its raw columns.
+            Result = new dsReports.PrometDataTable();
 
             long ukupno, gotovina, kartica, cek, s_pdv;
 

@@ -80,7 +80,6 @@ namespace ThermalSeller
                 else
                 {
                     DsFiscalReceipt sale = tbFiscalReceipts.LoadAll(Global.dbThermal.SaleRoot, dateTimeStart.Value, dateTimeEnd.Value, Progress);
-                    // rTurnover and rClients remove columns of their result, so each run needs a new instance.
                     if (rbTurnover.Checked)
                     {
                         rTurnover report = new rTurnover();
