@@ -102,8 +102,8 @@ namespace Tests.ThermalSeller
             Assert.Equal(new[] { "Alfa doo", "Niš", "plaća čekom" }, new[] { alfa.Name, alfa.Town, alfa.Note });
         }
 
-        // Each save goes to the next of four files; a damaged newest file falls back to the one before,
-        // and the next save goes to the slot after that one.
+        // Each save goes to the next of four files; a newest file damaged partway falls back to the one
+        // before, and the next save goes to the slot after that one.
         [Fact]
         public void ItemsRotateOverFourFilesAndFallBackToTheOlderFile()
         {
@@ -116,7 +116,8 @@ namespace Tests.ThermalSeller
                 items.UpdateItem(ref item);
                 File.SetLastWriteTime(dir + "\\Items00" + (plu % 4) + ".xml", DateTime.Now.AddMinutes(plu - 10));
             }
-            File.WriteAllText(dir + "\\Items000.xml", "<broken");
+            string newest = File.ReadAllText(dir + "\\Items000.xml");
+            File.WriteAllText(dir + "\\Items000.xml", newest.Remove(newest.LastIndexOf("</")));
             items.Load(dir);
             Assert.NotEqual("", items.Error);
             Assert.Equal(3, items.Table.Count);
@@ -128,16 +129,18 @@ namespace Tests.ThermalSeller
         }
 
         [Fact]
-        public void ImportMergesByPluAndSkipsBadRows()
+        public void ImportMergesByPluKeepingAPriceThatDoesNotParseAndSkipsBadRows()
         {
             tbItems items = new tbItems();
             items.Load(NewData());
-            cItem bread = new cItem { Plu = 1, Name = "Hleb", Quantity = 1000 };
+            cItem bread = new cItem { Plu = 1, Name = "Hleb", Quantity = 1000 }, salt = new cItem { Plu = 2, Name = "So", Price = 3000 };
             items.UpdateItem(ref bread);
+            items.UpdateItem(ref salt);
             DataTable sheet = new DataTable();
             foreach (string c in new[] { "Plu", "Barcode", "Name", "Vat", "Price", "Quantity" }) sheet.Columns.Add(c);
             sheet.Rows.Add("1", "860001", " Hleb crni ", "2", "55.5", "3");
             sheet.Rows.Add("4", "", "Mleko", "1", "120", "1.5");
+            sheet.Rows.Add("2", "", "So", "1", "", "2");
             sheet.Rows.Add("x", "", "Loše", "1", "1", "1");
             using (Timer closer = new Timer { Interval = 200 })
             {
@@ -145,10 +148,11 @@ namespace Tests.ThermalSeller
                 closer.Start();
                 Assert.False(items.Import(sheet, new ProgressBar()));
             }
-            Assert.Equal(2, items.Table.Count);
+            Assert.Equal(3, items.Table.Count);
             cItem crni = items.FindByPlu(1), milk = items.FindByPlu(4);
             Assert.Equal(new object[] { "Hleb crni", "860001", 2, 5550, 3000L }, new object[] { crni.Name, crni.Barcode, crni.VatIndex, crni.Price, crni.Quantity });
             Assert.Equal(1500L, milk.Quantity);
+            Assert.Equal(new object[] { 3000, 2000L }, new object[] { items.FindByPlu(2).Price, items.FindByPlu(2).Quantity });
         }
     }
 }

@@ -99,6 +99,8 @@ namespace ThermalSeller
           }
           catch(Exception e)
           {
+            // Rows read before the error are dropped, so the older copy is read into an empty table.
+            _itemsTable = new DsItems.TbItemsDataTable();
             m_log.Error("Greška pri učitavanju baze artikala iz fajla " + file.FullName + ".\r\n" + e.GetType() + "\n" + e.Message + "\n" + e.StackTrace);
             _error = "GREŠKA PRI UČITAVANJU BAZE ARTIKALA!";
             _error += "\nPrikazane zalihe nekih proizvoda ne odgovaraju stvarnim količinama.";
@@ -142,7 +144,8 @@ namespace ThermalSeller
 
             convertPrice = cData.IsValueFormat(item["Price"].ToString(), out Price);
             // Price is kept in hundredths, e.g. 12.345 becomes 1235 with midpoints rounded away
-            // from zero. If the price does not parse, the column is left as it is.
+            // from zero. If the price does not parse, the column is left as it is and an existing
+            // item keeps its price.
             if (convertPrice) { rowItem.ClPrice = (Int32)decimal.Round(Price * 100, 0, MidpointRounding.AwayFromZero); }
 
             Price = decimal.Parse(item["Quantity"].ToString());
@@ -151,7 +154,11 @@ namespace ThermalSeller
 
             DsItems.TbItemsRow itemFind = _itemsTable.FindByClPlu(rowItem.ClPlu);
             if (itemFind == null) { _itemsTable.Rows.Add(rowItem); }
-            else { itemFind.ItemArray = rowItem.ItemArray; }
+            else
+            {
+              if (!convertPrice) { rowItem.ClPrice = itemFind.ClPrice; }
+              itemFind.ItemArray = rowItem.ItemArray;
+            }
           }
           catch(Exception e)
           {
