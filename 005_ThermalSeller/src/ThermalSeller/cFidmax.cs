@@ -30,12 +30,12 @@ namespace ThermalSeller
                     Pos.Data.cClient c = tbClient.Row2Client(client);
 
                     // The account of client 1 is expected in the form "partner-location". Without
-                    // a dash both IDs stay 0, and non-numeric parts throw.
+                    // a dash both IDs stay 0, and a part that is not a number gives 0.
                     string[] acounts = c.Acount.Split('-');
                     if (acounts.Length > 1)
                     {
-                        _partnerId = Int32.Parse(acounts[0]);
-                        _locationId = Int32.Parse(acounts[1]);
+                        Int32.TryParse(acounts[0], out _partnerId);
+                        Int32.TryParse(acounts[1], out _locationId);
                     }
                 }
             }
