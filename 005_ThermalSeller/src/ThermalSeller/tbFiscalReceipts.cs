@@ -128,7 +128,7 @@ namespace ThermalSeller
                 try
                 {
                     ds.ReadXml(file.FullName);
-                    cData.SetProgressBar(progress, (counter++ * 100) / files.Length);
+                    cData.SetProgressBar(progress, (counter++ * 100) / result.Length);
                 }
                 catch (Exception e)
                 {
