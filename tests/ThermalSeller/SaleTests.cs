@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Pos.Data;
 using Pos.Define;
+using Pos.FiscalPrinters;
 using ThermalSeller;
 using Xunit;
 
@@ -219,6 +220,37 @@ namespace Tests.ThermalSeller
             Charge();
             Assert.False(main.Visible);
             Assert.Equal(new[] { 0L, 6000L, 0L }, Global.Sell.TablesToShow.Cast<DsSale.TbBenchShowRow>().Select(t => t.ClAmount));
+        }
+
+        // Zero that fails the named step once, as a printer out of paper would.
+        private class Jammed : Zero
+        {
+            public string Step;
+            private int Fail(string step) { if (Step == step) { Step = null; throw new FiscalPrinterException("Nema papira!"); } return 0; }
+            public override int OpenFiscalReceipt() { return Fail("Open"); }
+            public override int Sell(string Name, int Price, int Plu, string Barcode, int Vat, int Quantity) { return Fail("Sell"); }
+        }
+
+        // Before the printer opens the receipt nothing is saved and the cashier charges again; once it is
+        // open the sale is saved and the printer's receipt is closed on the next start, so the screen is cleared.
+        [Theory]
+        [InlineData("Open", "Greška pri otvaranju fiskalnog računa!")]
+        [InlineData("Sell", "Greška pri prodaji artikala!")]
+        public void ChargeAgainAfterAPrinterFailureSavesTheSaleOnce(string step, string error)
+        {
+            Open();
+            typeof(VirtualPrinter).GetField("fiscalPrinter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Global.ThermalPrinter, new Jammed { Step = step });
+            Type("1");
+            Pay("100");
+            Charge();
+            Assert.StartsWith(error, boxes.Last());
+            Charge();
+            Assert.False(sale.isOpenReceipt());
+            DsFiscalReceipt day = new DsFiscalReceipt();
+            day.ReadXml(root + "\\Data\\DbSale\\" + DateTime.Now.ToString("yyyyMMdd") + ".xml");
+            Assert.Equal(new[] { "1:1000" }, day.TbItems.Cast<DsFiscalReceipt.TbItemsRow>().Select(r => r.ClPlu + ":" + r.ClSold));
+            Assert.Single(day.TbHeader);
+            Assert.Equal(9000L, Global.dbThermal.Items.FindByPlu(1).Quantity);
         }
 
         [Fact]

@@ -1087,8 +1087,9 @@ namespace ThermalSeller
 
         /// <summary>
         /// The steps run in a fixed order: prepare, program PLUs, open the receipt, update stock,
-        /// then print and pay. Each step stops the sale when it fails, and the receipt is cleared
-        /// only after all succeed.
+        /// then print and pay. Each step up to the stock update stops the sale when it fails. Once
+        /// stock and day are saved the receipt is cleared even if printing fails: the printer keeps
+        /// its open receipt, which the synchronized close on the next start finishes.
         /// </summary>
         private void buttonCharge_Click(object sender, EventArgs e)
         {
@@ -1115,9 +1116,7 @@ namespace ThermalSeller
 
                 if (!UpdateDataBase(newFiscalReceipt.TbItems, Sale)) return;
 
-                if (!PrintFiscalReceipt(newFiscalReceipt, Sale)) return;
-
-                Sale.End();
+                if (PrintFiscalReceipt(newFiscalReceipt, Sale)) Sale.End();
 
                 Printer.StartMessages();
                 ClearReceipt();
@@ -1131,10 +1130,13 @@ namespace ThermalSeller
             }
             finally
             {
+                // Receipt rows of a charge that stopped before they were saved are dropped, so the
+                // next charge does not save them again.
+                tbFiscal.dsFiscalReceipts.RejectChanges();
                 Owner.onControlEnable(true);
                 textBoxSearch.Focus();
             }
-            // Restaurant mode closes the owner only after a completed sale and only after finally
+            // Restaurant mode closes the owner only after a saved sale and only after finally
             // has enabled the controls again.
             if (bClose && appSettings.RestaurantMode)
             {
