@@ -107,7 +107,7 @@ namespace ThermalSeller
     {
       lock (locker) { work = false; }
       // Waits up to 200 ms for the loop to see the stop flag, then aborts it.
-      if (ToDisplay.ThreadState == ThreadState.Running)
+      if (ToDisplay.IsAlive)
       {
         if (!ToDisplay.Join(200)) { ToDisplay.Abort(); }
       }

@@ -127,7 +127,10 @@ namespace ThermalSeller
                             if( m_selected_id > 0 )
                                 DialogResult = System.Windows.Forms.DialogResult.OK;
                             else
+                            {
+                                m_selected_id = 0;
                                 textBoxFilter.Text = "";
+                            }
                         }
                         else
                         {

@@ -138,6 +138,7 @@ namespace ThermalSeller
             }//while
 
             FmLogIn.Dispose(); 
+            FmTables.Dispose();
 
 			fmMain.Dispose();
 

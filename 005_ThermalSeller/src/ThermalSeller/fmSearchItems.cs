@@ -78,8 +78,8 @@ namespace ThermalSeller
                 if (cDataGrid.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
                 {
                     cData.Scroll2Next(gridItems, 0, true);
-                    // The first record is scrolled to, so the counter starts at 1 here. After a
-                    // filter change the counter starts at 0.
+                    // The first record is scrolled to, so the counter starts at 1 here, as after a
+                    // filter change.
                     labelCount.Text = "1/" + Convert.ToString(gridItems.RowsCount - 1);
                 }
 
@@ -171,8 +171,10 @@ namespace ThermalSeller
 
             if (cDataGrid.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
             {
-                cData.Scroll2Next(gridItems, 0, true);
-                labelCount.Text = "0" + "/" + Convert.ToString(gridItems.RowsCount - 1);
+                if (cData.Scroll2Next(gridItems, 0, true))
+                    labelCount.Text = "1/" + Convert.ToString(gridItems.RowsCount - 1);
+                else
+                    labelCount.Text = "0/" + Convert.ToString(gridItems.RowsCount - 1);
             }
 
             GridResize();
@@ -261,7 +263,7 @@ namespace ThermalSeller
 
                 if (row == null)
                 {
-                    InformationBox.ShowDialog("Artikal sa nazivom " + Name + " ne postoji!", "GREŠKA", Icons.Error);
+                    InformationBox.ShowDialog("Artikal sa nazivom " + gridItems[selectedRow, 2].Value + " ne postoji!", "GREŠKA", Icons.Error);
                     return;
                 }
 
@@ -327,7 +329,7 @@ namespace ThermalSeller
 
             if (row == null)
             {
-                InformationBox.ShowDialog("Artikal sa nazivom " + Name + " ne postoji!", "GREŠKA", Icons.Error);
+                InformationBox.ShowDialog("Artikal sa nazivom " + gridItems[selectedRow, 2].Value + " ne postoji!", "GREŠKA", Icons.Error);
                 return;
             }
 
@@ -355,7 +357,7 @@ namespace ThermalSeller
 
                 if (row == null)
                 {
-                    InformationBox.ShowDialog("Artikal sa nazivom " + Name + " ne postoji!", "GREŠKA", Icons.Error);
+                    InformationBox.ShowDialog("Artikal sa nazivom " + gridItems[selectedRow, 2].Value + " ne postoji!", "GREŠKA", Icons.Error);
                     return;
                 }
 

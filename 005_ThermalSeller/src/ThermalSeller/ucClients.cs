@@ -166,7 +166,7 @@ namespace ThermalSeller
         /// brackets, and a single quote is doubled so it cannot end the string literal. For
         /// example, "50%" becomes "50[%]".
         /// </summary>
-        static string EscapeLike(string value)
+        internal static string EscapeLike(string value)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char c in value)
@@ -274,9 +274,9 @@ namespace ThermalSeller
                 Owner.onControlEnable(false);
                 FmClient f = new FmClient();
                 DialogResult res = f.ShowDialog();
-                // f.Dispose runs only after the read of GetControlData. The read must come first,
-                // because the form's controls are gone after disposal.
-                if (res != DialogResult.OK) return;                
+                // On OK f.Dispose runs only after the read of GetControlData. The read must come
+                // first, because the form's controls are gone after disposal.
+                if (res != DialogResult.OK) { f.Dispose(); return; }
                 this.Refresh();
                 Progress.Value = 0;
                 Progress.Visible = true;

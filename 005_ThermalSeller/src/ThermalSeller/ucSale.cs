@@ -378,8 +378,9 @@ namespace ThermalSeller
                     }
                     FmMinQuantity Form = new FmMinQuantity(item.Name, item.Quantity, item.Quantity, appSettings.AlowMinusQuntity);
                     DialogResult Result = Form.ShowDialog();
-                    if (Result != DialogResult.OK) return;
+                    if (Result != DialogResult.OK) { Form.Dispose(); return; }
                     newquantity = Form.GetControlData();
+                    Form.Dispose();
                     // The total is computed again for the quantity from the dialog, and the
                     // overflow check above is not run a second time.
                     total = cData.CalculateTotal(Price, newquantity);
@@ -410,8 +411,9 @@ namespace ThermalSeller
                     }
                     FmMinQuantity Form = new FmMinQuantity(item.Name, item.Quantity, item.Quantity, appSettings.AlowMinusQuntity);
                     DialogResult Result = Form.ShowDialog();
-                    if (Result != DialogResult.OK) return;
+                    if (Result != DialogResult.OK) { Form.Dispose(); return; }
                     quantity = Form.GetControlData();
+                    Form.Dispose();
                 }
 
                 // ceck for row number

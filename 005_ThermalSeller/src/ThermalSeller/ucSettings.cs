@@ -98,7 +98,7 @@ namespace ThermalSeller
                 case Keys.F10:
                     // Focusing the grid and sending TAB moves focus past it; the final Focus call
                     // then lands on the licence button regardless of where TAB went.
-                    gridLicence.Focus(); SendKeys.Send("{TAB}"); 
+                    gridLicence.Focus(); SendKeys.SendWait("{TAB}");
                     buttonNewLicense.Focus(); break;
             }
         }

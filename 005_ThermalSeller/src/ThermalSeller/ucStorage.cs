@@ -631,12 +631,16 @@ namespace ThermalSeller
                 FmItem fmNewItem = new FmItem(itemBase, false, Global.ThermalPrinter.RecordsMax, dbItems);
                 DialogResult result = fmNewItem.ShowDialog();
                 if (result != DialogResult.OK)
+                {
+                    fmNewItem.Dispose();
                     return;
+                }
                 #endregion
                 Progress.Value = 0;
                 Progress.Visible = true;
                 #region Update Database
                 itemBase = fmNewItem.GetControlData();
+                fmNewItem.Dispose();
                 dbItems.UpdateItem(ref itemBase);
                 ClearAndLoad();
                 // The new item is found by its code in the reloaded list, so it can be scrolled to
@@ -703,10 +707,14 @@ namespace ThermalSeller
                     FmMinQuantity fmQuantity = new FmMinQuantity(itemBase.Name, itemBase.Quantity, itemBase.Quantity, appSettings.AlowMinusQuntity);
                     DialogResult result = fmQuantity.ShowDialog();
                     if (result != DialogResult.OK)
+                    {
+                        fmQuantity.Dispose();
                         return;
+                    }
                     // The dialog's value replaces the default of one unit. It is in the same
                     // thousandths scale.
                     itemQuantity = fmQuantity.GetControlData();
+                    fmQuantity.Dispose();
                 }
             #endregion
             Owner.SellItem(itemBase, itemQuantity);

@@ -134,9 +134,9 @@ namespace ThermalSeller
                 return false;
             }
 
-            // Single quotes are doubled because the text goes into a DataTable filter literal; an
-            // unescaped quote would end the string and make the filter expression invalid.
-            string search = textBoxSearch.Text.Replace("'", "''");
+            // The text goes into a DataTable LIKE literal, so it is escaped: an unescaped quote would
+            // end the string, and a wildcard or bracket would not match itself.
+            string search = ucClients.EscapeLike(textBoxSearch.Text);
             string sFilter = "";
             if (rbName.Checked)
                 sFilter = toDrawUsers.ClNameColumn.ColumnName + " LIKE '" + search + "%'";
@@ -183,7 +183,7 @@ namespace ThermalSeller
             if (curRow < 0)
                 return;
 
-            Grids.UpdateRow2Grid(gridUsers, sifRow, UsersHeader, Color.PeachPuff, Color.White, curRow);
+            Grids.UpdateRow2Grid(gridUsers, sifRow, UsersHeader, gridColor, Color.White, curRow);
             gridUsers.Refresh();
         }
 
@@ -266,7 +266,7 @@ namespace ThermalSeller
         {
             this.Refresh();
 
-            if (Grids.LoadData2Grid(gridUsers, toDrawUsers, UsersHeader, Color.PeachPuff, Color.White, false, bar))
+            if (Grids.LoadData2Grid(gridUsers, toDrawUsers, UsersHeader, gridColor, Color.White, false, bar))
             {
                 if (cData.Scroll2Next(gridUsers, 0, true))
                     labelCnt.Text = "1/" + Convert.ToString(gridUsers.RowsCount - 1);
@@ -469,9 +469,9 @@ namespace ThermalSeller
                 Owner.onControlEnable(false);
                 FmUser f = new FmUser(dbUsers, false);
                 DialogResult DR = f.ShowDialog();
-                // On cancel the dialog is not disposed here, unlike the edit paths.
                 if (DR != DialogResult.OK)
                 {
+                    f.Dispose();
                     return;
                 }
 
