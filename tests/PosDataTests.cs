@@ -185,6 +185,7 @@ namespace Tests
 
         [Theory]
         [InlineData(" tajna\t", "tajna", true)]
+        [InlineData(" tajna\t", " tajna\t", true)]
         [InlineData("tajna", "Tajna", false)]
         [InlineData("abcdefghijklmnop", "abcdefghijklXYZ", true)]
         public void UserPasswordCheck(string set, string entered, bool ok)
@@ -192,6 +193,22 @@ namespace Tests
             cUser user = new cUser();
             user.SetPassword(set);
             Assert.Equal(ok, user.CheckPass(entered));
+        }
+
+        [Fact]
+        public void PasswordHashIsSaltedPerUserAndOldSha1HashStillLogsIn()
+        {
+            cUser ana = new cUser(), pera = new cUser();
+            ana.SetPassword("1234");
+            pera.SetPassword("1234");
+            Assert.NotEqual(ana.Password, pera.Password);
+            Assert.True(ana.CheckPass("1234") && pera.CheckPass("1234"));
+            Assert.False(ana.CheckPass("4321"));
+
+            // The form that Users.xml files written before the change hold.
+            cUser old = new cUser { Password = "06-50-8F-2D-8C-3E-B2-44-D9-31-F2-15-E8-2D-7C-C9-1C-87-F4-98" };
+            Assert.True(old.CheckPass("1234"));
+            Assert.False(old.CheckPass("4321"));
         }
 
         [Fact]

@@ -11,6 +11,8 @@ namespace Pos.Data
         private int _id;
         private string _name;
         public const int PASS_LEN = 12;
+        private const string PBKDF2_PREFIX = "PBKDF2$";
+        private const int PBKDF2_ITERATIONS = 10000;
         private UserStatus _status;
         private UserType _type;
         private string _username;
@@ -41,9 +43,31 @@ namespace Pos.Data
             return algorithm.ComputeHash(destinationArray);
         }
 
+        /// <summary>
+        /// PBKDF2 hash of the password with the user's own salt, written as "PBKDF2$salt$hash"
+        /// (Base64), so it is told apart from the older SHA-1 form of Compute.
+        /// </summary>
+        private static string Derive(string toConvert, byte[] salt)
+        {
+            if (toConvert.Length > 12)
+            {
+                toConvert = toConvert.Substring(0, 12);
+            }
+            using (Rfc2898DeriveBytes algorithm = new Rfc2898DeriveBytes(toConvert, salt, PBKDF2_ITERATIONS))
+            {
+                return PBKDF2_PREFIX + Convert.ToBase64String(salt) + "$" + Convert.ToBase64String(algorithm.GetBytes(20));
+            }
+        }
+
         public bool CheckPass(string passEntered)
         {
-            return this._hashedpass.Equals(BitConverter.ToString(Compute(passEntered)));
+            string str = passEntered.Trim().Replace("\r", "").Replace("\n", "").Replace("\t", "");
+            if (this._hashedpass.StartsWith(PBKDF2_PREFIX))
+            {
+                return this._hashedpass.Equals(Derive(str, Convert.FromBase64String(this._hashedpass.Split('$')[1])));
+            }
+            // A password stored before the PBKDF2 form keeps its SHA-1 form until it is changed.
+            return this._hashedpass.Equals(BitConverter.ToString(Compute(str)));
         }
 
         public void Init()
@@ -63,7 +87,12 @@ namespace Pos.Data
             {
                 str = str.Substring(0, 12);
             }
-            this._hashedpass = BitConverter.ToString(Compute(str));
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(salt);
+            }
+            this._hashedpass = Derive(str, salt);
         }
 
         public string EcrNumber

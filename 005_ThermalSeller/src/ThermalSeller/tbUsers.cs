@@ -219,29 +219,26 @@ namespace ThermalSeller
         public cUser GetUser(string UserName, string Pass, bool restoranMode)
         {
             string filter = "";
-            cUser user = new cUser();
 
-            // Set password
-            user.SetPassword(Pass);
-            string pass = EscapeLikeValue(user.Password);
-
+            // Each stored password has its own salt, so it is checked row by row below.
             if (restoranMode)
             {
-                filter = m_usersTable.ClPassColumn.ColumnName + " like '" + pass + "' AND " + 
-                        m_usersTable.ClFkUserStatusColumn.ColumnName + " = '" + m_activeStatus + "'";
+                filter = m_usersTable.ClFkUserStatusColumn.ColumnName + " = '" + m_activeStatus + "'";
             }
             else
             {
                 filter = m_usersTable.ClUserNameColumn.ColumnName + " like '" + EscapeLikeValue(UserName) + "' AND " + 
-                                    m_usersTable.ClPassColumn.ColumnName + " like '" + pass + "' AND " + 
                                     m_usersTable.ClFkUserStatusColumn.ColumnName + " = '" + m_activeStatus + "'";
             }
 
             DataRow [] rows = m_usersTable.Select(filter);
-            if ((rows == null) || (rows.Length == 0))
-                return null;
-
-            return Row2User(rows[0] as DsUser.TbUsersRow);
+            foreach (DsUser.TbUsersRow row in rows)
+            {
+                cUser user = Row2User(row);
+                if (user.CheckPass(Pass))
+                    return user;
+            }
+            return null;
         }
 
         public int ActiveCount
