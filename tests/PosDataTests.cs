@@ -124,6 +124,7 @@ namespace Tests
         [InlineData("743.001", false)]
         [InlineData("5.0004", false)]
         [InlineData("-1.5", false)]
+        [InlineData("-1", false)]
         [InlineData("x", false)]
         public void IsQuantityFormatAllowsFiveCharactersAndThreeDecimals(string text, bool ok)
         {
@@ -248,6 +249,53 @@ namespace Tests
             Assert.Throws<InvalidOperationException>(() => sale.NewSale(2));
             Assert.Equal(2, sale.Clear());
             Assert.Equal(2, sale.TablesToShow.Count);
+            Assert.Null(sale.HeaderToSell);
+            Assert.Null(sale.ItemsToDraw);
+        }
+
+        [Fact]
+        public void HeaderKeepsItsOwnColoursAndTracksTheRowNumberColumn()
+        {
+            GridHeader first = new GridHeader();
+            first.BackColor = Color.Gray;
+            GridHeader second = new GridHeader();
+            second.ForeColor = Color.White;
+            Assert.Equal(new[] { Color.Gray, SystemColors.WindowText }, new[] { first.BackColor, first.ForeColor });
+
+            first.AddColumn(new HeaderCellColumn("ClName", "Naziv", 100));
+            first.AddColumn(new HeaderOrderColumn("ClID", "Rb", 30));
+            first.InsertColumn(new HeaderCellColumn("ClPlu", "Šifra", 60), 1);
+            Assert.Equal(2, first.OrderIndex);
+            Assert.Equal("ClID", first[first.OrderIndex].ColumnName);
+        }
+
+        [Fact]
+        public void TextListEnterKeepsTypedTextThatMatchesNothing()
+        {
+            DataTable clients = new DataTable();
+            clients.Columns.Add("ClName");
+            clients.Rows.Add("Firma DOO");
+            using (Form form = new Form())
+            {
+                ucTextList list = new ucTextList();
+                form.Controls.Add(list);
+                form.Show();
+                list.SetList(clients, "ClName", "");
+                TextBox text = (TextBox)list.Controls["textBoxText"];
+                foreach (string typed in new[] { "Fi", "Zz" })
+                {
+                    text.Text = typed;
+                    Key(list, "textBoxText_KeyUp", Keys.Z);
+                }
+                Key(list, "textBoxText_KeyDown", Keys.Enter);
+                Assert.Equal("Zz", text.Text);
+            }
+        }
+
+        static void Key(object target, string method, Keys key)
+        {
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(target, new object[] { null, new KeyEventArgs(key) });
         }
 
         [Fact]

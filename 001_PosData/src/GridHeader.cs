@@ -21,8 +21,8 @@ namespace Pos.Data
         private bool _toolTip;
         private int _orderIndex;
         private Font _font;
-        private static Color _foreColor;
-        private static Color _backColor;
+        private Color _foreColor;
+        private Color _backColor;
         private List<GridHeaderColumn> _columns;
 
         public GridHeader()
@@ -65,11 +65,14 @@ namespace Pos.Data
             // An index below zero or above Count makes List.Insert throw. For an Order column,
             // _orderIndex has already been set before that throw.
             _columns.Insert(index, column);
+            // A column inserted at or before the row-number column moves it one place right.
+            if (column.Type != ColumnType.Order && _orderIndex >= index)
+                _orderIndex++;
         }
 
         private GridHeader CopyTo()
         {
-            return new GridHeader() { _columns=this._columns, _font=this._font, _orderIndex=this._orderIndex, _toolTip=this._toolTip};
+            return new GridHeader() { _columns=this._columns, _font=this._font, _orderIndex=this._orderIndex, _toolTip=this._toolTip, _foreColor=this._foreColor, _backColor=this._backColor};
         }
 
         

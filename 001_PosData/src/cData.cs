@@ -462,7 +462,7 @@ namespace Pos.Data
                     int decimals = strNumber.Length - strNumber.IndexOf(Separator) - 1;
                     return (result >= 0 && strNumber.Length <= 5 && decimals <= 3);
                 }
-                return strNumber.Length <= 5;
+                return result >= 0 && strNumber.Length <= 5;
             }
             catch (Exception)
             {
@@ -966,9 +966,10 @@ namespace Pos.Data
         public static bool DataTable2csv(DataTable dataTable, string FullName, char Delimiter, ProgressBar progress)
         {
             int rows = 0;
-            StreamWriter sw = new StreamWriter(FullName, false, Encoding.Unicode);
+            StreamWriter sw = null;
             try
             {
+                sw = new StreamWriter(FullName, false, Encoding.Unicode);
                 int Rows = dataTable.Rows.Count;
                 int Cols = dataTable.Columns.Count;
 
@@ -1027,7 +1028,7 @@ namespace Pos.Data
                 // The progress bar is reset and the file closed even after an error. A partly
                 // written file is left on disk.
                 progress.Value = 0;
-                sw.Close();
+                if (sw != null) sw.Close();
             }
         }
 

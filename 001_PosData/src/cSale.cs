@@ -22,6 +22,8 @@ namespace Pos.Data
         public int Clear()
         {
             DsSale.TbBenchRow row = (DsSale.TbBenchRow)this.m_dsSell.TbBench.FindByClID(this.m_tableID);
+            this.m_items = null;
+            this.m_header = null;
             if (row != null)
             {
                 int clID = row.ClID;
@@ -29,8 +31,6 @@ namespace Pos.Data
                 this.m_dsSell.AcceptChanges();
                 return clID;
             }
-            this.m_items = null;
-            this.m_header = null;
             return -1;
         }
 

@@ -109,7 +109,8 @@ namespace Pos.Data {
             }
             else if (e.KeyCode == Keys.Enter) {
                 e.Handled = true;
-                textBoxText.Text = listBoxItems.Text;
+                // A hidden list keeps the items of the last match, which are not offered.
+                if (listBoxItems.Visible) textBoxText.Text = listBoxItems.Text;
                 HideList();
             }
             else if (e.KeyCode == Keys.Escape) {
