@@ -86,6 +86,23 @@ public class DeviceTests
         }
     }
 
+    [Fact]
+    public void Thermal_OpenReceiptSeenByStatusAndFreeText()
+    {
+        var p = Connect(PrinterType.ThermalPrinter, null);
+        p.OpenFiscalReceipt();
+        p.Sell("Mleko", 12000, 7, "", 4, 2000);
+        p.FiscalTransactionStatus(out bool open, out bool openNonFiscal, out int items, out decimal amount, out decimal tender);
+        Assert.Equal(new object[] { true, false, 1, 240m }, new object[] { open, openNonFiscal, items, amount });
+        p.CheckPrinterStatus(out string warning);
+        Assert.Equal("Otvoren fiskalni račun!", warning);
+        Assert.Equal(warning, Assert.Throws<FiscalPrinterException>(() => p.PrintFreeText(new[] { "Hvala" })).Message);
+        var unpaid = Assert.Throws<FiscalPrinterException>(() => p.CloseFiscalReceipt(out int a, out int f, 10000, 0, 0));
+        Assert.Equal("Uplaćeni iznos je manji od iznosa računa!", unpaid.Message);
+        p.CloseFiscalReceipt(out int all, out int fiscal, 24000, 0, 0);
+        p.CloseConnection();
+    }
+
     static FiscalPrinter Connect(PrinterType type, Device device)
     {
         var p = FiscalPrinter.GetFiscalPrinter(type);

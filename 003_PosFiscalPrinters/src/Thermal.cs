@@ -96,13 +96,13 @@ namespace Pos.FiscalPrinters
 
         public override int CheckPrinterStatus(out string WarningMessage)
         {
-            string v1 = "";
-            string v2 = "";
-            string v3 = "";
-            string v4 = "";
+            StringBuilder v1 = new StringBuilder(20);
+            StringBuilder v2 = new StringBuilder(20);
+            StringBuilder v3 = new StringBuilder(20);
+            StringBuilder v4 = new StringBuilder(20);
 
-            // ThermalTranReadOut cannot write back into these strings, so v1 to v4 stay empty and
-            // no open receipt is reported from this reading.
+            // ThermalTranReadOut fills v1 with the open fiscal receipt flag and v4 with the open
+            // non-fiscal flag.
             ThermalDll.ThermalTranReadOut(v1, v2, v3, v4);
             int iErr = ThermalDll.ThermalGetLastErrorID();
             if (iErr != 0)
@@ -110,8 +110,8 @@ namespace Pos.FiscalPrinters
 
             try
             {
-                bool openFiscal = v1 == "1";
-                bool openNonFiscal = v4 == "1";
+                bool openFiscal = v1.ToString() == "1";
+                bool openNonFiscal = v4.ToString() == "1";
 
                 if (openFiscal)
                 {
@@ -140,10 +140,10 @@ namespace Pos.FiscalPrinters
         public override int FiscalTransactionStatus(out bool OpenFiscal, out bool OpenNonFiscal, out int Items, 
             out decimal Amount, out decimal Tender)
         {
-            string v1 = "";
-            string v2 = "";
-            string v3 = "";
-            string v4 = "";
+            StringBuilder v1 = new StringBuilder(20);
+            StringBuilder v2 = new StringBuilder(20);
+            StringBuilder v3 = new StringBuilder(20);
+            StringBuilder v4 = new StringBuilder(20);
 
             ThermalDll.ThermalTranReadOut(v1, v2, v3, v4);
             int iErr = ThermalDll.ThermalGetLastErrorID();
@@ -155,14 +155,14 @@ namespace Pos.FiscalPrinters
                 Items = 0;
                 Amount = 0;
                 Tender = 0;
-                OpenFiscal = v1 == "1";
-                OpenNonFiscal = v4 == "1";
+                OpenFiscal = v1.ToString() == "1";
+                OpenNonFiscal = v4.ToString() == "1";
 
                 if (OpenFiscal)
                 {
-                    Items = int.Parse(v2);
+                    Items = int.Parse(v2.ToString());
                     // The device reports minor units; e.g. "12345" becomes 123.45.
-                    Amount = decimal.Round(decimal.Parse(v3) / 100, 2, MidpointRounding.AwayFromZero);
+                    Amount = decimal.Round(decimal.Parse(v3.ToString()) / 100, 2, MidpointRounding.AwayFromZero);
                 }
             }
             catch (Exception exc)
@@ -212,23 +212,23 @@ namespace Pos.FiscalPrinters
 
         public override int PrintFreeText(string[] Text)
         {
-            string v1 = "";
-            string v2 = "";
-            string v3 = "";
-            string v4 = "";
+            StringBuilder v1 = new StringBuilder(20);
+            StringBuilder v2 = new StringBuilder(20);
+            StringBuilder v3 = new StringBuilder(20);
+            StringBuilder v4 = new StringBuilder(20);
 
             ThermalDll.ThermalTranReadOut(v1, v2, v3, v4);
             int iErr = ThermalDll.ThermalGetLastErrorID();
             if (iErr != 0)
                 throw new FiscalPrinterException(ThermalDll.ThermalGetLastErrorMsg());
 
-            if (v1 == "1")
+            if (v1.ToString() == "1")
             {
                 throw new FiscalPrinterException("Otvoren fiskalni račun!");
             }
 
             // An open non-fiscal block is closed first so the free text starts a new block.
-            if (v4 == "1")
+            if (v4.ToString() == "1")
             {
                 ThermalDll.ThermalInfoEnd();
                 iErr = ThermalDll.ThermalGetLastErrorID();

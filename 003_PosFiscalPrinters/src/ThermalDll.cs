@@ -18,14 +18,22 @@ namespace Pos.FiscalPrinters
         public static extern int ThermalDisconnect();
         [DllImport("Thermal.dll")]
         public static extern int ThermalGetLastErrorID();
-        [DllImport("Thermal.dll")]
-        public static extern string ThermalGetLastErrorMsg();
-        [DllImport("Thermal.dll")]
-        public static extern string ThermalGetErrorMsg(int msgID);
-        [DllImport("Thermal.dll")]
-        public static extern string ThermalGetDbg();
-        [DllImport("Thermal.dll")]
-        public static extern string ThermalDLLVersion();
+        /// <summary>
+        /// These four return the library's own static buffers, which must not be freed, so the
+        /// pointer is taken and the text copied out of it.
+        /// </summary>
+        [DllImport("Thermal.dll", EntryPoint = "ThermalGetLastErrorMsg")]
+        private static extern IntPtr GetLastErrorMsg();
+        public static string ThermalGetLastErrorMsg() { return Marshal.PtrToStringAnsi(GetLastErrorMsg()); }
+        [DllImport("Thermal.dll", EntryPoint = "ThermalGetErrorMsg")]
+        private static extern IntPtr GetErrorMsg(int msgID);
+        public static string ThermalGetErrorMsg(int msgID) { return Marshal.PtrToStringAnsi(GetErrorMsg(msgID)); }
+        [DllImport("Thermal.dll", EntryPoint = "ThermalGetDbg")]
+        private static extern IntPtr GetDbg();
+        public static string ThermalGetDbg() { return Marshal.PtrToStringAnsi(GetDbg()); }
+        [DllImport("Thermal.dll", EntryPoint = "ThermalDLLVersion")]
+        private static extern IntPtr DLLVersion();
+        public static string ThermalDLLVersion() { return Marshal.PtrToStringAnsi(DLLVersion()); }
         [DllImport("Thermal.dll")]
         public static extern void ThermalStartTransaction();
         /// <summary>
@@ -66,13 +74,13 @@ namespace Pos.FiscalPrinters
         [DllImport("Thermal.dll")]
         public static extern int ThermalStornoAll();
         /// <summary>
-        /// These strings are passed by value, so anything the library writes into them does not
-        /// reach the caller's string variables.
+        /// The StringBuilder arguments are output buffers the library fills, sized by the caller
+        /// like those of ThermalGetStatus.
         /// </summary>
         [DllImport("Thermal.dll")]
-        public static extern int ThermalTranReadOut(string sTran, string sLine, string sSubTot, string sPrn);
+        public static extern int ThermalTranReadOut(StringBuilder sTran, StringBuilder sLine, StringBuilder sSubTot, StringBuilder sPrn);
         [DllImport("Thermal.dll")]
-        public static extern int ThermalTranRetrieve(int iNum, string sName, string sPrice, string sQuan, string sAmoun);
+        public static extern int ThermalTranRetrieve(int iNum, StringBuilder sName, StringBuilder sPrice, StringBuilder sQuan, StringBuilder sAmoun);
         [DllImport("Thermal.dll")]
         public static extern int ThermalDrawer();
         [DllImport("Thermal.dll")]
@@ -105,7 +113,7 @@ namespace Pos.FiscalPrinters
         [DllImport("Thermal.dll")]
         public static extern int ThermalErasePLU(string strPLU);
         [DllImport("Thermal.dll")]
-        public static extern int ThermalSetVAT(ref int[] vat);
+        public static extern int ThermalSetVAT(int[] vat);
         [DllImport("Thermal.dll")]
         public static extern int ThermalSetGraphics(int line, string data);
         [DllImport("Thermal.dll")]

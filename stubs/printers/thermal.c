@@ -3,7 +3,7 @@
    the printer's memory: the open receipt with its items per tax group, the non-fiscal block, the
    day's turnover, the receipt counters and the last error. Only the 22 functions Thermal.cs calls.
    Amounts are in hundredths, quantities in thousandths; byte[] texts come without length or NUL.
-   Returned strings are heap memory: the marshaller frees them. */
+   The error message is returned in the library's own static buffer, which the caller must not free. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -61,7 +61,7 @@ int ThermalDisconnect(void)
 
 int ThermalGetLastErrorID(void) { return error; }
 
-char *ThermalGetLastErrorMsg(void) { return strdup(message); }
+const char *ThermalGetLastErrorMsg(void) { return message; }
 
 int ThermalGetStatus(int *hw, int *mode, int *tot, int *year, int *month, int *dayOfMonth,
                      char *pib, char *ibfm, char *version)
@@ -174,10 +174,15 @@ int ThermalGetTotalizers(int *t1, int *t2, int *t3, int *t4, int *t5, int *t6, i
     return ok();
 }
 
-/* The caller passes copies of its strings, so nothing is written back. */
-int ThermalTranReadOut(const char *tran, const char *line, const char *subtotal, const char *printing)
+/* Transaction state as text: "1" while a fiscal receipt is open, its lines, its subtotal, and
+   "1" while a non-fiscal block is open. The caller's buffers hold 20 characters. */
+int ThermalTranReadOut(char *tran, char *line, char *subtotal, char *printing)
 {
     NEED_CONNECTION;
+    sprintf(tran, "%d", open);
+    sprintf(line, "%d", items);
+    sprintf(subtotal, "%lld", (long long)total);
+    sprintf(printing, "%d", nonfiscal);
     return ok();
 }
 
