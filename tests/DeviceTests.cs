@@ -103,6 +103,34 @@ public class DeviceTests
         p.CloseConnection();
     }
 
+    [DeviceTheory]
+    [InlineData(PrinterType.Fp550)]
+    public void Galeb_DeletePluAllDeletesEveryItem(PrinterType type)
+    {
+        using (var device = Device.For(type))
+        {
+            var p = Connect(type, device);
+            p.WritePlu(13, "Hleb", "", 5000, 3);
+            p.WritePlu(7, "Mleko", "", 12000, 4);
+            p.DeletePluAll();
+            Assert.Equal(1, p.ReadPlu("7", out string name, out decimal price, out decimal count, out int vat));
+            Assert.Equal(1, p.ReadPlu("13", out name, out price, out count, out vat));
+        }
+    }
+
+    [DeviceTheory]
+    [InlineData(PrinterType.Dp25)]
+    public void Galeb_ReplyReadAtEverySequenceByte(PrinterType type)
+    {
+        using (var device = Device.For(type))
+        {
+            var p = Connect(type, device);
+            // 96 commands pass every sequence byte, 0x6B (the code of k itself) among them.
+            for (int i = 0; i < 96; i++)
+                Assert.Equal(1, p.ReadPlu("99", out string name, out decimal price, out decimal count, out int vat));
+        }
+    }
+
     static FiscalPrinter Connect(PrinterType type, Device device)
     {
         var p = FiscalPrinter.GetFiscalPrinter(type);

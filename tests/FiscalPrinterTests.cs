@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Pos.Define;
 using Pos.FiscalPrinters;
@@ -134,15 +135,42 @@ public class FiscalPrinterTests
         }
     }
 
+    [Fact]
+    public void GalebRetry_RepeatsSequenceByteAlsoAfterItWraps()
+    {
+        // No reply comes: all five tries of the frame after SEQ 0x7F must carry its SEQ 0x20.
+        var port = new SilentPort();
+        var driver = new GalebProbe(port);
+        Assert.Throws<FiscalPrinterException>(() => driver.Send(0x7F, 0x4A));
+        Assert.Equal(new byte[] { 0x20, 0x20, 0x20, 0x20, 0x20 }, port.Sequences.ToArray());
+    }
+
     class GalebProbe : Driver_FP550
     {
         public GalebProbe() : base(new GalebPortController()) { }
+        public GalebProbe(SerialPortManager port) : base(port) { }
+
+        public string[] Send(byte seq, byte cmd)
+        {
+            this.SEQ = seq;
+            return this.SendMessage(cmd, "");
+        }
 
         public bool Check(byte[] reply, byte seq, byte cmd)
         {
             this.SEQ = seq;
             this.CMD = cmd;
             return this.CheckMessage(reply, reply.Length);
+        }
+    }
+
+    class SilentPort : SerialPortManager
+    {
+        public readonly List<byte> Sequences = new List<byte>();
+
+        public override void Send(byte[] data, int count)
+        {
+            Sequences.Add(data[2]);
         }
     }
 }

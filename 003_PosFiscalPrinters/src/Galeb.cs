@@ -516,8 +516,7 @@ namespace Pos.FiscalPrinters
 					
 				}
 				Array.Resize<int>(ref PluValues, tempCounter);
-				// The bound is Length - 1, so the last item read is not deleted.
-				for (int a = 0; a < PluValues.Length - 1; a++)
+				for (int a = 0; a < PluValues.Length; a++)
 				{
 					PluValue = PluValues[a];
 					_driver.SendMessage( 0x6B /*k*/, "D" + PluValue ); 

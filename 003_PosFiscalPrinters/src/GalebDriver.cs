@@ -284,9 +284,10 @@ namespace Pos.FiscalPrinters
                     else
                     {
                         // iseci data iz poruke i vratiti nazad
-                        int begin = Array.IndexOf<byte>(Data, CMD) + 1;
-                        // The reply data lies between the echoed command byte and the first byte
-                        // 4. The 6 status bytes follow that byte 4.
+                        int begin = Array.IndexOf<byte>(Data, CMD, 3) + 1;
+                        // The reply data lies between the echoed command byte (index 3, after the
+                        // length and SEQ bytes) and the first byte 4. The 6 status bytes follow
+                        // that byte 4.
                         int end = Array.IndexOf<byte>(Data, (byte)4);
                         int LenData = end - begin;
                         if (LenData > 0)
@@ -338,7 +339,7 @@ namespace Pos.FiscalPrinters
                     {
                         // iseci data iz poruke i vratiti nazad
                         byte[] ans = null;
-                        int begin = Array.IndexOf<byte>(Data, CMD) + 1;
+                        int begin = Array.IndexOf<byte>(Data, CMD, 3) + 1;
                         int end = Array.IndexOf<byte>(Data, (byte)4);
                         int LenData = end - begin;
                         if (LenData > 0)

@@ -163,9 +163,7 @@ namespace Pos.FiscalPrinters
                         case 'Ћ': s.Append((char)142); break;
                         case 'Џ': s.Append((char)143); break;
                         case 'Ј': s.Append((char)163); break;
-                        // This maps to 250, the same code as đ below, not 144 which
-                        // Printer2Unicode reads back as ђ, so this letter does not round-trip.
-                        case 'ђ': s.Append((char)250); break;
+                        case 'ђ': s.Append((char)144); break;
                         case 'љ': s.Append((char)154); break;
                         case 'њ': s.Append((char)156); break;
                         case 'ћ': s.Append((char)158); break;
@@ -309,8 +307,8 @@ namespace Pos.FiscalPrinters
             int CheckCount = 0;
             byte[] recData = new byte[256];
 
-            // Each pass sends a new frame; on a failed receive or bad reply SEQ is stepped back so
-            // the next send repeats the same sequence number, never below 0x20.
+            // Each pass sends a new frame; on a failed receive or bad reply SEQ is stepped back
+            // (from 0x20 to 0x7F) so the next send repeats the same sequence number.
             while (true)
             {
                 //Kreira i šalje poruku
@@ -325,7 +323,7 @@ namespace Pos.FiscalPrinters
                     if (SendCount < ATTEMPT_COUNT)
                     {
                         SEQ--;
-                        if (SEQ < 0x20) SEQ = 0x20;
+                        if (SEQ < 0x20) SEQ = 0x7F;
                         continue;
                     }
                     else
@@ -347,7 +345,7 @@ namespace Pos.FiscalPrinters
                     if (CheckCount < ATTEMPT_COUNT)
                     {
                         SEQ--;
-                        if (SEQ < 0x20) SEQ = 0x20;
+                        if (SEQ < 0x20) SEQ = 0x7F;
                         continue;
                     }
                     else
@@ -364,7 +362,8 @@ namespace Pos.FiscalPrinters
                 SetErrorFlags(status);
 
                 //Preuzimamo ostale podatke iz primljene poruke(od CMD do kraja poruke).
-                int iS = Array.IndexOf(recData, CMD) + 1;
+                // CMD is searched from its own place (index 3), past the length and SEQ bytes.
+                int iS = Array.IndexOf(recData, CMD, 3) + 1;
                 int iF = Array.IndexOf(recData, (byte)0x04);
                 int length = iF - iS;
                 if (length > 0)
