@@ -131,6 +131,17 @@ public class DeviceTests
         }
     }
 
+    [DeviceTheory]
+    [InlineData(PrinterType.Best)]
+    public void Hcp_DeletePluAllFailsWithoutPrinter(PrinterType type)
+    {
+        FiscalPrinter p;
+        using (var device = Device.For(type))
+            p = Connect(type, device);
+        Assert.Throws<FiscalPrinterException>(() => p.DeletePluAll());
+        p.CloseConnection();
+    }
+
     static FiscalPrinter Connect(PrinterType type, Device device)
     {
         var p = FiscalPrinter.GetFiscalPrinter(type);

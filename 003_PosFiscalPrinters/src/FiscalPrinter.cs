@@ -627,7 +627,10 @@ namespace Pos.FiscalPrinters
                     this._driver.SetTimeout(15000);
                     res = this._driver.SendAndReceiveShort(14, null, 0);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    throw new FiscalPrinterException("Greška pri brisanju baze artikala! " + ex.Message, ex);
+                }
             }
             finally
             {

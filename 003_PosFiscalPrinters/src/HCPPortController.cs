@@ -21,7 +21,7 @@ namespace Pos.FiscalPrinters
         {
             if (serialPort.IsOpen)
             {
-                if (serialPort.BaudRate == BaudRate)
+                if (serialPort.BaudRate == BaudRate && serialPort.PortName == PortName)
                     return;
                 serialPort.Close();
             }
@@ -73,7 +73,8 @@ namespace Pos.FiscalPrinters
                 if (!que)   // Time out
                     return false;
 
-                while (serialPort.BytesToRead > 0)
+                // Reading stops at the frame's end, so bytes after it are left unread.
+                while (count < length + 4 && serialPort.BytesToRead > 0)
                 {
                     r = (byte)serialPort.ReadByte();
                     if (!isDataArea)

@@ -42,14 +42,14 @@ namespace Pos.FiscalPrinters
         }
 
         /// <summary>
-        /// If the port is already open at the requested baud rate this returns at once, so new
-        /// timeouts and a different port name are ignored in that case.
+        /// If the port is already open on the requested port at the requested baud rate this
+        /// returns at once, so new timeouts are ignored in that case.
         /// </summary>
         public virtual void Connect(string PortName, int BaudRate, int ReadTimeout, int WriteTimeout)
         {
             if (serialPort.IsOpen)
             {
-                if (serialPort.BaudRate == BaudRate)
+                if (serialPort.BaudRate == BaudRate && serialPort.PortName == PortName)
                     return;
                 serialPort.Close();
             }
