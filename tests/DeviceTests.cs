@@ -86,6 +86,62 @@ public class DeviceTests
         }
     }
 
+    [Fact]
+    public void Thermal_OpenReceiptSeenByStatusAndFreeText()
+    {
+        var p = Connect(PrinterType.ThermalPrinter, null);
+        p.OpenFiscalReceipt();
+        p.Sell("Mleko", 12000, 7, "", 4, 2000);
+        p.FiscalTransactionStatus(out bool open, out bool openNonFiscal, out int items, out decimal amount, out decimal tender);
+        Assert.Equal(new object[] { true, false, 1, 240m }, new object[] { open, openNonFiscal, items, amount });
+        p.CheckPrinterStatus(out string warning);
+        Assert.Equal("Otvoren fiskalni račun!", warning);
+        Assert.Equal(warning, Assert.Throws<FiscalPrinterException>(() => p.PrintFreeText(new[] { "Hvala" })).Message);
+        var unpaid = Assert.Throws<FiscalPrinterException>(() => p.CloseFiscalReceipt(out int a, out int f, 10000, 0, 0));
+        Assert.Equal("Uplaćeni iznos je manji od iznosa računa!", unpaid.Message);
+        p.CloseFiscalReceipt(out int all, out int fiscal, 24000, 0, 0);
+        p.CloseConnection();
+    }
+
+    [DeviceTheory]
+    [InlineData(PrinterType.Fp550)]
+    public void Galeb_DeletePluAllDeletesEveryItem(PrinterType type)
+    {
+        using (var device = Device.For(type))
+        {
+            var p = Connect(type, device);
+            p.WritePlu(13, "Hleb", "", 5000, 3);
+            p.WritePlu(7, "Mleko", "", 12000, 4);
+            p.DeletePluAll();
+            Assert.Equal(1, p.ReadPlu("7", out string name, out decimal price, out decimal count, out int vat));
+            Assert.Equal(1, p.ReadPlu("13", out name, out price, out count, out vat));
+        }
+    }
+
+    [DeviceTheory]
+    [InlineData(PrinterType.Dp25)]
+    public void Galeb_ReplyReadAtEverySequenceByte(PrinterType type)
+    {
+        using (var device = Device.For(type))
+        {
+            var p = Connect(type, device);
+            // 96 commands pass every sequence byte, 0x6B (the code of k itself) among them.
+            for (int i = 0; i < 96; i++)
+                Assert.Equal(1, p.ReadPlu("99", out string name, out decimal price, out decimal count, out int vat));
+        }
+    }
+
+    [DeviceTheory]
+    [InlineData(PrinterType.Best)]
+    public void Hcp_DeletePluAllFailsWithoutPrinter(PrinterType type)
+    {
+        FiscalPrinter p;
+        using (var device = Device.For(type))
+            p = Connect(type, device);
+        Assert.Throws<FiscalPrinterException>(() => p.DeletePluAll());
+        p.CloseConnection();
+    }
+
     static FiscalPrinter Connect(PrinterType type, Device device)
     {
         var p = FiscalPrinter.GetFiscalPrinter(type);
