@@ -41,7 +41,7 @@ namespace Pos.FiscalPrinters
             serialPort.DataBits = 8;
             serialPort.StopBits = StopBits.One;
 
-            serialPort.Open();
+            OpenPort();
         }
 
         private bool ReceiveLong(byte[] data, out int count)

@@ -27,9 +27,17 @@ namespace Pos.FiscalPrinters
             serialPort = new SerialPort();
             EventRead = new AutoResetEvent(false);
             serialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
-            // Mono never raises DataReceived, so there a thread wakes the reader while bytes wait.
+        }
+
+        /// <summary>
+        /// Opens the port. Mono never raises DataReceived, so there a thread wakes the reader while
+        /// bytes wait, until the port is closed.
+        /// </summary>
+        protected void OpenPort()
+        {
+            serialPort.Open();
             if (System.Type.GetType("Mono.Runtime") != null)
-                new Thread(delegate () { while (true) { try { if (serialPort.IsOpen && serialPort.BytesToRead > 0) EventRead.Set(); } catch { } Thread.Sleep(10); } }) { IsBackground = true }.Start();
+                new Thread(delegate () { while (serialPort.IsOpen) { try { if (serialPort.BytesToRead > 0) EventRead.Set(); } catch { } Thread.Sleep(10); } }) { IsBackground = true }.Start();
         }
 
         /// <summary>
@@ -59,7 +67,7 @@ namespace Pos.FiscalPrinters
             serialPort.PortName = PortName;
             serialPort.BaudRate = BaudRate;
 
-            serialPort.Open();
+            OpenPort();
         }
 
         public virtual void Close()
