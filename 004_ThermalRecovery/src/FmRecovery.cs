@@ -138,14 +138,12 @@ namespace ThermalRecovery
                         // append, which is why any file of the same name is deleted first.
                         start.Arguments = "a -t7z \"" + destinationFileName + "\" \"" + SourcePath + "\" -mx=7";
 
-                        using(Process p = Process.Start(start))
-                        {
-                                // The call blocks until 7za exits, so calling it on the UI thread freezes
-                                // the form for the whole compression.
-                                p.WaitForExit();
+                        Process p = Process.Start(start);
+                        // The call blocks until 7za exits, so calling it on the UI thread freezes
+                        // the form for the whole compression.
+                        p.WaitForExit();
 
-                                return p.ExitCode;
-                        }
+                        return p.ExitCode;
                 }
 
                 public static int LoadBackUp(string sourcefileName, string DestPath)
@@ -172,16 +170,12 @@ namespace ThermalRecovery
                         start.WindowStyle = ProcessWindowStyle.Hidden;
                         start.Arguments = "x \"" + sourcefileName + "\" -o\"" + Path.GetDirectoryName(DestPath) + "\" -y";
 
-                        int code;
-                        using(Process p = Process.Start(start))
-                        {
-                                p.WaitForExit();
-                                code = p.ExitCode;
-                        }
+                        Process p = Process.Start(start);
+                        p.WaitForExit();
 
                         if(Directory.Exists(oldPath))
                         {
-                                if(code > 0)
+                                if(p.ExitCode > 0)
                                 {
                                         Directory.Delete(DestPath, true);
                                         Directory.Move(oldPath, DestPath);
@@ -192,7 +186,7 @@ namespace ThermalRecovery
 
                         // A 7za exit code of 0 means success; the caller treats any positive code
                         // as a failure.
-                        return code;
+                        return p.ExitCode;
                 }
 
                 protected override void Dispose( bool disposing )
