@@ -29,8 +29,8 @@ namespace ThermalRecovery
 
                                 if(iRes != DialogResult.OK) return;
 
-                                string Path = Application.StartupPath + "\\Data";
-                                int code = LoadBackUp(openFileBackup.FileName, Path);
+                                string dataPath = Application.StartupPath + "\\Data";
+                                int code = LoadBackUp(openFileBackup.FileName, dataPath);
 
                                 // A nonzero exit code from 7za is turned into an exception so it
                                 // reaches the shared catch, which logs it and shows the code to
