@@ -12,9 +12,8 @@ using cData         = Pos.Data.cData;
 using DataTable     = System.Data.DataTable;
 using DataRow       = System.Data.DataRow;
 using cItem         = Pos.Data.cItem;
-using cGridProvider = Pos.Data.Grids;
-using cDataGrid     = Pos.Data.Grids;
-using cGridHeader   = Pos.Data.GridHeader;
+using Grids         = Pos.Data.Grids;
+using GridHeader    = Pos.Data.GridHeader;
 using DsItems       = Pos.Define.DsItems;
 
 namespace ThermalSeller
@@ -30,7 +29,7 @@ namespace ThermalSeller
             gridItems.Selection.EnableMultiSelection = false;
             gridItems.Selection.FocusRowEntered += new RowEventHandler(gridClients_FocusRowEntered);
 
-            ItemsHeader = new cGridHeader();
+            ItemsHeader = new GridHeader();
 
             ItemsHeader.ToolTip = true;
             ItemsHeader.AddColumn(new Pos.Data.HeaderCellColumn("ClPlu", "Šifra", 80));
@@ -45,7 +44,7 @@ namespace ThermalSeller
         }
         #endregion
         #region Members
-        private cGridHeader ItemsHeader;
+        private GridHeader ItemsHeader;
         private IContainer components;
         private SourceGrid.Grid gridItems;
         private Label label1;
@@ -71,11 +70,11 @@ namespace ThermalSeller
         {
             try
             {
-                cGridProvider.ClearGrid(gridItems, ItemsHeader);
+                Grids.ClearGrid(gridItems, ItemsHeader);
                 progressBar1.Visible = true;
                 this.Refresh();
 
-                if (cDataGrid.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
+                if (Grids.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
                 {
                     cData.Scroll2Next(gridItems, 0, true);
                     // The first record is scrolled to, so the counter starts at 1 here, as after a
@@ -111,7 +110,7 @@ namespace ThermalSeller
         #region gridResize
         private void GridResize() // Set control sizes
         {
-            cDataGrid.AutoSizeGridColumns(ItemsHeader, gridItems, 0);
+            Grids.AutoSizeGridColumns(ItemsHeader, gridItems, 0);
         }
         #endregion
         #region LoadControl
@@ -169,7 +168,7 @@ namespace ThermalSeller
 
             ItemsToLoad = (DsItems.TbItemsDataTable)cData.ConvertToDataTable(ItemsSource, filter, col);
 
-            if (cDataGrid.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
+            if (Grids.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
             {
                 if (cData.Scroll2Next(gridItems, 0, true))
                     labelCount.Text = "1/" + Convert.ToString(gridItems.RowsCount - 1);
@@ -300,7 +299,7 @@ namespace ThermalSeller
                 m_log.Error(ex.GetType() + "\n" + ex.Message + "\n" + ex.StackTrace);
 
                 InformationBox.ShowDialog(ex.Message, "GREŠKA", Icons.Error);
-                cDataGrid.ClearGrid(gridItems, ItemsHeader);
+                Grids.ClearGrid(gridItems, ItemsHeader);
                 GridResize();
             }
             finally
