@@ -27,7 +27,7 @@ namespace ThermalSeller
 
             gridItems.SelectionMode = SourceGrid.GridSelectionMode.Row;
             gridItems.Selection.EnableMultiSelection = false;
-            gridItems.Selection.FocusRowEntered += new RowEventHandler(gridClients_FocusRowEntered);
+            gridItems.Selection.FocusRowEntered += new RowEventHandler(gridItems_FocusRowEntered);
 
             ItemsHeader = new GridHeader();
 
@@ -311,7 +311,7 @@ namespace ThermalSeller
         }
         #endregion
         #region RowDoubleClick
-        private void gridClients_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void gridItems_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             RangeRegion region = gridItems.Selection.GetSelectionRegion();
 
@@ -337,12 +337,12 @@ namespace ThermalSeller
         }
         #endregion
         #region RowChange
-        private void gridClients_FocusRowEntered(object sender, RowEventArgs e)
+        private void gridItems_FocusRowEntered(object sender, RowEventArgs e)
         {
             labelCount.Text = e.Row.ToString() + "/" + Convert.ToString(gridItems.RowsCount - 1);
         }
         #endregion
-        private void grid1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void gridItems_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -407,8 +407,8 @@ namespace ThermalSeller
             this.gridItems.TabIndex = 4;
             this.gridItems.TabStop = true;
             this.gridItems.ToolTipText = "";
-            this.gridItems.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.grid1_PreviewKeyDown);
-            this.gridItems.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.gridClients_MouseDoubleClick);
+            this.gridItems.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.gridItems_PreviewKeyDown);
+            this.gridItems.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.gridItems_MouseDoubleClick);
             
             this.label1.AutoSize = true;
             this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
