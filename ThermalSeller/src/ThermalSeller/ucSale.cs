@@ -26,9 +26,9 @@ namespace ThermalSeller
         /// The limits in messages are the largest long and int values shown as money. Quantities
         /// use the same long limit in thousandths.
         /// </summary>
-        private static string MaxLongValue = cData.MaskValue(0x7fffffffffffffffL) + " din";
-        private static string MaxIntValue = cData.MaskValue(0x7fffffff) + " din";
-        private static string MaxQuantity = cData.MaskQuantity(0x7fffffffffffffffL);
+        private static string MaxLongValue = cData.MaskValue(long.MaxValue) + " din";
+        private static string MaxIntValue = cData.MaskValue(int.MaxValue) + " din";
+        private static string MaxQuantity = cData.MaskQuantity(long.MaxValue);
         /// <summary>
         /// The zero is formatted through decimal so it follows the current locale's decimal
         /// separator.
