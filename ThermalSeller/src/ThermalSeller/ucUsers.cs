@@ -149,9 +149,9 @@ namespace ThermalSeller
             // button being checked; with none checked the filter would start with AND and fail.
             // rbName starts checked in the designer.
             if(checkBoxActive.Checked)
-                sFilter += " AND " + toDrawUsers.ClFkUserStatusColumn.ColumnName + " = '" + 2 + "'";
+                sFilter += " AND " + toDrawUsers.ClFkUserStatusColumn.ColumnName + " = '" + (int)UserStatus.Aktivan + "'";
             else
-                sFilter += " AND " + toDrawUsers.ClFkUserStatusColumn.ColumnName + " = '" + 1 + "'";
+                sFilter += " AND " + toDrawUsers.ClFkUserStatusColumn.ColumnName + " = '" + (int)UserStatus.Neaktivan + "'";
 
             // toDrawUsers is replaced by the filtered table, so after this the grid rows and
             // GetSelectedUser both work on the filtered set, not the full cache.
