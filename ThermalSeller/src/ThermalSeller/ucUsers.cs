@@ -291,8 +291,8 @@ namespace ThermalSeller
         {
             // e.Row is the grid row, which counts the header, so it already matches the one-based
             // counter without adjustment.
-            string ToString = Convert.ToString(gridUsers.RowsCount - 1);
-            labelCnt.Text = e.Row + "/" + ToString;
+            string rowsCount = Convert.ToString(gridUsers.RowsCount - 1);
+            labelCnt.Text = e.Row + "/" + rowsCount;
         }
         #endregion
 
