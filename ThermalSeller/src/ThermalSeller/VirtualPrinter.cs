@@ -247,17 +247,17 @@ namespace ThermalSeller
                     // running total paid on the printer is below the cumulative sum up to that
                     // type. With card 500, cheque 0, cash 300 and 500 already paid, only cash 300
                     // is sent.
-                    if(fpAmount < (decimal)hRow.ClCard)
+                    if(fpAmount < hRow.ClCard)
                     {
                         ccAmount = hRow.ClCard;
                         fpAmount += hRow.ClCard;
                     }
-                    if (fpAmount < (decimal)(hRow.ClCard + hRow.ClCheque))
+                    if (fpAmount < hRow.ClCard + hRow.ClCheque)
                     {
                         ckAmount = hRow.ClCheque;
                         fpAmount += hRow.ClCheque;
                     }
-                    if (fpAmount < (decimal)(hRow.ClCard + hRow.ClCheque + hRow.ClCash))
+                    if (fpAmount < hRow.ClCard + hRow.ClCheque + hRow.ClCash)
                     {
                         caAmount = hRow.ClCash;
                         fpAmount += hRow.ClCash;

@@ -68,7 +68,7 @@ namespace ThermalSeller
         {
             string sortRule = this.getSortString();
             toDrawItems = (DsItems.TbItemsDataTable)cData.ConvertToDataTable(dbItems.Table, "",sortRule);
-            if (Grids.LoadData2Grid(gridStorage, (DataTable)toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, progressBar1))
+            if (Grids.LoadData2Grid(gridStorage, toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, progressBar1))
             {
                 // RowsCount includes the header row. A grid with 26 rows therefore shows "0/25".
                 string cntRowString = Convert.ToString((gridStorage.RowsCount - 1));
@@ -149,7 +149,7 @@ namespace ThermalSeller
         private void ReDrawControl(int selectedIndex)
         {
             Refresh();
-            if (Grids.LoadData2Grid(gridStorage, (DataTable)toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, Progress))
+            if (Grids.LoadData2Grid(gridStorage, toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, Progress))
             {
                 // The counter shows the 1-based position of the selected row. If nothing can be
                 // selected, the position shows as 0.
