@@ -305,8 +305,6 @@ namespace ThermalSeller
                         DsFiscalReceipt.TbHeaderDataTable header = newReceipt.TbHeader;
                         DsFiscalReceipt.TbHeaderRow hRow = (DsFiscalReceipt.TbHeaderRow)header.Rows[0];
 
-                        DsFiscalReceipt.TbItemsDataTable items = newReceipt.TbItems;
-
                         string[] info = config.PrintInfo.Lines;
 
                         if (cFidmax.FidmaxActive)
@@ -363,8 +361,7 @@ namespace ThermalSeller
 
         private string GetFilePath(string IBK)
         {
-            string fileName = string.Format(@"{0}\Data\DbSale\{1}.xml", Global.LocalFolder, IBK);
-            return fileName;
+            return string.Format(@"{0}\Data\DbSale\{1}.xml", Global.LocalFolder, IBK);
         }
 
         private void DeleteReceipt()
