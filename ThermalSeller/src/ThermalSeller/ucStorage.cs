@@ -193,7 +193,7 @@ namespace ThermalSeller
             // Column 0 holds the code (ClPlu, the first header column). It is the primary key used
             // by Rows.Find. Row 0 is the header, which is rejected above.
             int plu = int.Parse(gridStorage[row, 0].Value.ToString());
-            return ((DsItems.TbItemsRow)toDrawItems.Rows.Find(plu)); ;
+            return ((DsItems.TbItemsRow)toDrawItems.Rows.Find(plu));
         }
         /// <summary>
         /// The new stock is the old quantity plus the quantity entered in the dialog. The stored
