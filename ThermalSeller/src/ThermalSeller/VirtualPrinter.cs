@@ -247,17 +247,17 @@ namespace ThermalSeller
                     // running total paid on the printer is below the cumulative sum up to that
                     // type. With card 500, cheque 0, cash 300 and 500 already paid, only cash 300
                     // is sent.
-                    if(fpAmount < (decimal)hRow.ClCard)
+                    if(fpAmount < hRow.ClCard)
                     {
                         ccAmount = hRow.ClCard;
                         fpAmount += hRow.ClCard;
                     }
-                    if (fpAmount < (decimal)(hRow.ClCard + hRow.ClCheque))
+                    if (fpAmount < hRow.ClCard + hRow.ClCheque)
                     {
                         ckAmount = hRow.ClCheque;
                         fpAmount += hRow.ClCheque;
                     }
-                    if (fpAmount < (decimal)(hRow.ClCard + hRow.ClCheque + hRow.ClCash))
+                    if (fpAmount < hRow.ClCard + hRow.ClCheque + hRow.ClCash)
                     {
                         caAmount = hRow.ClCash;
                         fpAmount += hRow.ClCash;
@@ -304,8 +304,6 @@ namespace ThermalSeller
 
                         DsFiscalReceipt.TbHeaderDataTable header = newReceipt.TbHeader;
                         DsFiscalReceipt.TbHeaderRow hRow = (DsFiscalReceipt.TbHeaderRow)header.Rows[0];
-
-                        DsFiscalReceipt.TbItemsDataTable items = newReceipt.TbItems;
 
                         string[] info = config.PrintInfo.Lines;
 
@@ -363,8 +361,7 @@ namespace ThermalSeller
 
         private string GetFilePath(string IBK)
         {
-            string fileName = string.Format(@"{0}\Data\DbSale\{1}.xml", Global.LocalFolder, IBK);
-            return fileName;
+            return string.Format(@"{0}\Data\DbSale\{1}.xml", Global.LocalFolder, IBK);
         }
 
         private void DeleteReceipt()

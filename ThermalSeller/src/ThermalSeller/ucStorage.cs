@@ -68,7 +68,7 @@ namespace ThermalSeller
         {
             string sortRule = this.getSortString();
             toDrawItems = (DsItems.TbItemsDataTable)cData.ConvertToDataTable(dbItems.Table, "",sortRule);
-            if (Grids.LoadData2Grid(gridStorage, (DataTable)toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, progressBar1))
+            if (Grids.LoadData2Grid(gridStorage, toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, progressBar1))
             {
                 // RowsCount includes the header row. A grid with 26 rows therefore shows "0/25".
                 string cntRowString = Convert.ToString((gridStorage.RowsCount - 1));
@@ -149,7 +149,7 @@ namespace ThermalSeller
         private void ReDrawControl(int selectedIndex)
         {
             Refresh();
-            if (Grids.LoadData2Grid(gridStorage, (DataTable)toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, Progress))
+            if (Grids.LoadData2Grid(gridStorage, toDrawItems, StorageHeader, System.Drawing.Color.PeachPuff, System.Drawing.Color.White, false, Progress))
             {
                 // The counter shows the 1-based position of the selected row. If nothing can be
                 // selected, the position shows as 0.
@@ -193,7 +193,7 @@ namespace ThermalSeller
             // Column 0 holds the code (ClPlu, the first header column). It is the primary key used
             // by Rows.Find. Row 0 is the header, which is rejected above.
             int plu = int.Parse(gridStorage[row, 0].Value.ToString());
-            return ((DsItems.TbItemsRow)toDrawItems.Rows.Find(plu)); ;
+            return ((DsItems.TbItemsRow)toDrawItems.Rows.Find(plu));
         }
         /// <summary>
         /// The new stock is the old quantity plus the quantity entered in the dialog. The stored

@@ -12,9 +12,8 @@ using cData         = Pos.Data.cData;
 using DataTable     = System.Data.DataTable;
 using DataRow       = System.Data.DataRow;
 using cItem         = Pos.Data.cItem;
-using cGridProvider = Pos.Data.Grids;
-using cDataGrid     = Pos.Data.Grids;
-using cGridHeader   = Pos.Data.GridHeader;
+using Grids         = Pos.Data.Grids;
+using GridHeader    = Pos.Data.GridHeader;
 using DsItems       = Pos.Define.DsItems;
 
 namespace ThermalSeller
@@ -28,9 +27,9 @@ namespace ThermalSeller
 
             gridItems.SelectionMode = SourceGrid.GridSelectionMode.Row;
             gridItems.Selection.EnableMultiSelection = false;
-            gridItems.Selection.FocusRowEntered += new RowEventHandler(gridClients_FocusRowEntered);
+            gridItems.Selection.FocusRowEntered += new RowEventHandler(gridItems_FocusRowEntered);
 
-            ItemsHeader = new cGridHeader();
+            ItemsHeader = new GridHeader();
 
             ItemsHeader.ToolTip = true;
             ItemsHeader.AddColumn(new Pos.Data.HeaderCellColumn("ClPlu", "Šifra", 80));
@@ -45,7 +44,7 @@ namespace ThermalSeller
         }
         #endregion
         #region Members
-        private cGridHeader ItemsHeader;
+        private GridHeader ItemsHeader;
         private IContainer components;
         private SourceGrid.Grid gridItems;
         private Label label1;
@@ -71,11 +70,11 @@ namespace ThermalSeller
         {
             try
             {
-                cGridProvider.ClearGrid(gridItems, ItemsHeader);
+                Grids.ClearGrid(gridItems, ItemsHeader);
                 progressBar1.Visible = true;
                 this.Refresh();
 
-                if (cDataGrid.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
+                if (Grids.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
                 {
                     cData.Scroll2Next(gridItems, 0, true);
                     // The first record is scrolled to, so the counter starts at 1 here, as after a
@@ -111,7 +110,7 @@ namespace ThermalSeller
         #region gridResize
         private void GridResize() // Set control sizes
         {
-            cDataGrid.AutoSizeGridColumns(ItemsHeader, gridItems, 0);
+            Grids.AutoSizeGridColumns(ItemsHeader, gridItems, 0);
         }
         #endregion
         #region LoadControl
@@ -169,7 +168,7 @@ namespace ThermalSeller
 
             ItemsToLoad = (DsItems.TbItemsDataTable)cData.ConvertToDataTable(ItemsSource, filter, col);
 
-            if (cDataGrid.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
+            if (Grids.LoadData2Grid(gridItems, ItemsToLoad, ItemsHeader, Color.PeachPuff, Color.White, true, progressBar1))
             {
                 if (cData.Scroll2Next(gridItems, 0, true))
                     labelCount.Text = "1/" + Convert.ToString(gridItems.RowsCount - 1);
@@ -300,7 +299,7 @@ namespace ThermalSeller
                 m_log.Error(ex.GetType() + "\n" + ex.Message + "\n" + ex.StackTrace);
 
                 InformationBox.ShowDialog(ex.Message, "GREŠKA", Icons.Error);
-                cDataGrid.ClearGrid(gridItems, ItemsHeader);
+                Grids.ClearGrid(gridItems, ItemsHeader);
                 GridResize();
             }
             finally
@@ -312,7 +311,7 @@ namespace ThermalSeller
         }
         #endregion
         #region RowDoubleClick
-        private void gridClients_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void gridItems_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             RangeRegion region = gridItems.Selection.GetSelectionRegion();
 
@@ -338,12 +337,12 @@ namespace ThermalSeller
         }
         #endregion
         #region RowChange
-        private void gridClients_FocusRowEntered(object sender, RowEventArgs e)
+        private void gridItems_FocusRowEntered(object sender, RowEventArgs e)
         {
             labelCount.Text = e.Row.ToString() + "/" + Convert.ToString(gridItems.RowsCount - 1);
         }
         #endregion
-        private void grid1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void gridItems_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -408,8 +407,8 @@ namespace ThermalSeller
             this.gridItems.TabIndex = 4;
             this.gridItems.TabStop = true;
             this.gridItems.ToolTipText = "";
-            this.gridItems.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.grid1_PreviewKeyDown);
-            this.gridItems.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.gridClients_MouseDoubleClick);
+            this.gridItems.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.gridItems_PreviewKeyDown);
+            this.gridItems.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.gridItems_MouseDoubleClick);
             
             this.label1.AutoSize = true;
             this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
