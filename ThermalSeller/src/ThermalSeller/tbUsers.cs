@@ -13,7 +13,7 @@ namespace ThermalSeller
     {
         private static log4net.ILog m_log = log4net.LogManager.GetLogger(typeof(tbUsers));
 
-        private const int m_activeStatus = 2;
+        private const int m_activeStatus = (int)UserStatus.Aktivan;
 
         public tbUsers() 
         {
