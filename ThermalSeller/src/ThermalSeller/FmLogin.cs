@@ -35,7 +35,7 @@ namespace ThermalSeller
         {
             textBoxUser.Text = "";
             textBoxPass.Text = "";
-            ActiveControl = m_restaurant ? (Control)textBoxPass : textBoxUser;
+            ActiveControl = m_restaurant ? textBoxPass : textBoxUser;
         }
 
         private void buttonLogin_Click(object sender, EventArgs e)

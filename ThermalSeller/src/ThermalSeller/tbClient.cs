@@ -98,7 +98,7 @@ namespace ThermalSeller
             _change = true;
 
             // Lookup is by primary key; an Id with no row adds a new client instead of failing.
-            cr = ((DataTable)_clientTable).Rows.Find(Client.Id);
+            cr = _clientTable.Rows.Find(Client.Id);
 			if(cr == null)
 			{
 				DsClients.TbClientsRow newItem = _clientTable.NewTbClientsRow();
@@ -106,16 +106,16 @@ namespace ThermalSeller
                 // The new Id is taken from the fresh row before it is added, and written back to
                 // the caller through ref.
                 Client.Id = newItem.ClID;
-                ((DataTable)_clientTable).Rows.Add(newItem);
+                _clientTable.Rows.Add(newItem);
 				SaveDataTable();
                 // Returns the new row's position, which is last because it was just added.
-                return ((DataTable)_clientTable).Rows.Count - 1;
+                return _clientTable.Rows.Count - 1;
 			}
 			else
 			{
                 Client2Row(Client, cr as DsClients.TbClientsRow);
 				SaveDataTable();
-                return ((DataTable)_clientTable).Rows.IndexOf(cr);
+                return _clientTable.Rows.IndexOf(cr);
 			}
 		}
 

@@ -70,7 +70,7 @@ namespace ThermalSeller
             checkBoxRestaurant.Checked = AppSettings.RestaurantMode;
             // When restaurant mode is off the spinner shows its minimum instead of the stored
             // count, matching what the save handler writes back.
-            numTableCount.Value = checkBoxRestaurant.Checked ? (decimal)AppSettings.TableCount : numTableCount.Minimum;
+            numTableCount.Value = checkBoxRestaurant.Checked ? AppSettings.TableCount : numTableCount.Minimum;
             // Set explicitly because setting Checked to its current value raises no
             // CheckedChanged, so the handler alone would not sync this state.
             numTableCount.Enabled = checkBoxRestaurant.Checked;
