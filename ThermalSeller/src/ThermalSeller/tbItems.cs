@@ -208,8 +208,7 @@ namespace ThermalSeller
     public DataRow[] SearchByName(string pattern)
     {
       // Matches names that start with the pattern.
-      DataRow[] rows = _itemsTable.Select(_itemsTable.ClNameColumn.ColumnName + " LIKE '" + EscapeLikeValue(pattern) + "%'");
-      return rows;
+      return _itemsTable.Select(_itemsTable.ClNameColumn.ColumnName + " LIKE '" + EscapeLikeValue(pattern) + "%'");
     }
 
     public cItem FindByPlu(Int32 Plu)
@@ -220,8 +219,7 @@ namespace ThermalSeller
     }
     public DataRow[] SearchByBarcode(string pattern)
     {
-      DataRow[] rows = _itemsTable.Select(_itemsTable.ClBarcodeColumn.ColumnName + " LIKE '" + EscapeLikeValue(pattern) + "%'");
-      return rows;
+      return _itemsTable.Select(_itemsTable.ClBarcodeColumn.ColumnName + " LIKE '" + EscapeLikeValue(pattern) + "%'");
     }
 
     public cItem MatchByBarcode(string barcode)
@@ -328,8 +326,7 @@ namespace ThermalSeller
       DsItems.TbItemsRow row = (DsItems.TbItemsRow)_itemsTable.Rows.Find(Plu);
       if (row == null) { throw new WarningException("Ne postoji artikal sa šifrom " + Plu); }
 
-      Int64 Quantity = row.ClQuantity;
-      row.ClQuantity = Quantity - sold;
+      row.ClQuantity = row.ClQuantity - sold;
     }
 
     /// <summary>
