@@ -152,8 +152,8 @@ namespace ThermalSeller
             SourceGrid.RangeRegion region = gridClients.Selection.GetSelectionRegion();
             if (region.Count == 0 || region[0].Start.Row < 1) return;
 			int cnt = gridClients.RowsCount-1;
-			int pluID = (int)gridClients[region[0].Start.Row, 0].Value;
-            int position = toDrawClients.Rows.IndexOf(toDrawClients.Rows.Find(pluID));
+			int clientID = (int)gridClients[region[0].Start.Row, 0].Value;
+            int position = toDrawClients.Rows.IndexOf(toDrawClients.Rows.Find(clientID));
             // cnt - 1 is the last data index. With 5 clients, position 4 is the end, so Down does
             // nothing there.
             if (next) { if (position >= cnt - 1) return; else ++position; }
