@@ -51,8 +51,8 @@ namespace ThermalReports
                 // 1875000, which divided by 1000 is 1875. A product of 2500 gives 2.5, which
                 // rounds to 3.
                 long TotalBill = row.ClPrice * row.ClQuantity;
-                decimal dTotalValueRounded = (decimal)TotalBill / 1000;
-                long TotalValue = (long)Math.Round(dTotalValueRounded, MidpointRounding.AwayFromZero);
+                decimal dTotalValue = (decimal)TotalBill / 1000;
+                long TotalValue = (long)Math.Round(dTotalValue, MidpointRounding.AwayFromZero);
                 zaliheRow.Vrednost = cData.MaskValue(TotalValue);
 
 
