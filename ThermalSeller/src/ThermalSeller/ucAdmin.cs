@@ -107,7 +107,7 @@ namespace ThermalSeller
             }
             else if (Reports.Visible)
             {
-                Reports.ProccesKey(e);
+                Reports.ProcessKey(e);
             }
             else if (Services.Visible)
             {

@@ -48,7 +48,7 @@ namespace ThermalSeller
         /// <summary>
         /// F7 period, F8 show, F9 CSV export, F10 Excel export.
         /// </summary>
-        public void ProccesKey(KeyEventArgs e)
+        public void ProcessKey(KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
