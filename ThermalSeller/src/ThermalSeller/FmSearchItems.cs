@@ -147,7 +147,7 @@ namespace ThermalSeller
             }
         }
         #endregion
-        #region GetClientData
+        #region GetControlData
         /// <summary>
         /// Returns null when nothing was picked, which includes Escape and a failed LoadControl.
         /// </summary>
@@ -156,7 +156,7 @@ namespace ThermalSeller
             return SelectedItem;
         }
         #endregion
-        #region SearchAndLoadControl--
+        #region SearchAndLoadGrid
         private void SearchAndLoadGrid()
         {
             this.Refresh();

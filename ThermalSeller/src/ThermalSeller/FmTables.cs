@@ -68,7 +68,7 @@ namespace ThermalSeller
             }
         }
         //
-        // Double click on client acts as confirm
+        // Double click on a table acts as confirm
         //
         private void gridTables_MouseDoubleClick( object sender, MouseEventArgs e )
         {
