@@ -97,7 +97,7 @@ namespace Pos.Data
             set
             {
                 string str = value.Trim().Replace("\r", "").Replace("\n", "").Replace("\t", "");
-                if (str.Length > 13)
+                if (str.Length > MAX_BARCODE)
                 {
                     throw new ArgumentOutOfRangeException("Predugačak barkod za artikal: " + value);
                 }
@@ -114,7 +114,7 @@ namespace Pos.Data
             set
             {
                 string str = value.Trim().Replace("\r", "").Replace("\n", "").Replace("\t", "");
-                if (str.Length > 36)
+                if (str.Length > MAX_NAME)
                 {
                     throw new ArgumentOutOfRangeException("Predugačak naziv za artikal: " + str);
                 }
@@ -143,7 +143,7 @@ namespace Pos.Data
             set
             {
                 string str;
-                if (value > 0x5f5e0ff)
+                if (value > MAX_PRICE)
                 {
                     str = "Neispravan iznos za cenu artikala: " + (value / 100d).ToString("0.00");
                     str = str + "\nIspravne vrednosti: 0,00 do " + 999999.99.ToString("0.00");
@@ -167,10 +167,10 @@ namespace Pos.Data
             }
             set
             {
-                if (value > 0x7fffffffffffffffL)
+                if (value > long.MaxValue)
                 {
                     string str = "Neispravan iznos za količinu artikala: " + cData.MaskQuantity(value);
-                    str = str + "\nIspravne vrednosti: 0,00 do " + cData.MaskQuantity(0x7fffffffffffffffL);
+                    str = str + "\nIspravne vrednosti: 0,00 do " + cData.MaskQuantity(long.MaxValue);
                     throw new ArgumentOutOfRangeException(str);
                 }
                 this._quantity = value;
@@ -185,10 +185,10 @@ namespace Pos.Data
             }
             set
             {
-                if (value > 0x7fffffffffffffffL)
+                if (value > long.MaxValue)
                 {
                     string str = "Neispravan iznos za količinu artikala: " + cData.MaskQuantity(value);
-                    str = str + "\nIspravne vrednosti: 0,00 do " + cData.MaskQuantity(0x7fffffffffffffffL);
+                    str = str + "\nIspravne vrednosti: 0,00 do " + cData.MaskQuantity(long.MaxValue);
                     throw new ArgumentOutOfRangeException(str);
                 }
                 this._sold = value;
@@ -203,10 +203,10 @@ namespace Pos.Data
             }
             set
             {
-                if ((value > 8) || (value < 0))
+                if ((value > MAX_VAT) || (value < MIN_VAT))
                 {
                     string str = "Neispravna oznaka za poresku stopu artikala: " + value;
-                    str = str + ".\nIspravne vredonsti: " + 0 + " - " + 8;
+                    str = str + ".\nIspravne vredonsti: " + MIN_VAT + " - " + MAX_VAT;
                     throw new ArgumentOutOfRangeException(str);
                 }
                 this._vatIndex = value;
