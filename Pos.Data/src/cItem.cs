@@ -9,8 +9,8 @@ namespace Pos.Data
         public const double MAX_VAT_VALUE = 99.99;
         public const int MAX_BARCODE = 13;
         public const int MAX_NAME = 36;
-        public const int MAX_PRICE = 0x5f5e0ff;
-        public const int MAX_QUANTITY = 0x5f5dd18;
+        public const int MAX_PRICE = 99999999;
+        public const int MAX_QUANTITY = 99999000;
         public const int MAX_VAT = 8;
         public const int MIN_VAT = 0;
         public const double MIN_VAT_VALUE = 0.0;
