@@ -24,9 +24,9 @@ namespace Pos.Data
 
         private static byte[] Compute(string toConvert)
         {
-            if (toConvert.Length > 12)
+            if (toConvert.Length > PASS_LEN)
             {
-                toConvert = toConvert.Substring(0, 12);
+                toConvert = toConvert.Substring(0, PASS_LEN);
             }
             byte[] bytes = Encoding.Default.GetBytes(toConvert);
             byte[] second = Encoding.Default.GetBytes("PASSWORD_SALT_PLACEHOLDER");
@@ -49,9 +49,9 @@ namespace Pos.Data
         /// </summary>
         private static string Derive(string toConvert, byte[] salt)
         {
-            if (toConvert.Length > 12)
+            if (toConvert.Length > PASS_LEN)
             {
-                toConvert = toConvert.Substring(0, 12);
+                toConvert = toConvert.Substring(0, PASS_LEN);
             }
             using (Rfc2898DeriveBytes algorithm = new Rfc2898DeriveBytes(toConvert, salt, PBKDF2_ITERATIONS))
             {
@@ -83,9 +83,9 @@ namespace Pos.Data
         public void SetPassword(string value)
         {
             string str = value.Trim().Replace("\r", "").Replace("\n", "").Replace("\t", "");
-            if (str.Length > 12)
+            if (str.Length > PASS_LEN)
             {
-                str = str.Substring(0, 12);
+                str = str.Substring(0, PASS_LEN);
             }
             byte[] salt = new byte[16];
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
