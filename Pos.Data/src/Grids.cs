@@ -211,7 +211,7 @@ namespace Pos.Data
                                 // value is unboxed with (int), so the source column must hold
                                 // Int32 values. Anything else throws InvalidCastException, which
                                 // the catch below turns into an empty grid and an error dialog.
-                                object data = (object)dataTable.Rows[i][colname];
+                                object data = dataTable.Rows[i][colname];
                                 int dataInt = data == System.DBNull.Value ? 0 : (int)dataTable.Rows[i][colname];
                                 bool draw = imgsgl.toDraw(dataInt);
                                 Cell imgsngl = new Cell();
@@ -285,7 +285,7 @@ namespace Pos.Data
                                 CheckBoxBackColorAlternate cbalt = new CheckBoxBackColorAlternate(Alternate1, Alternate2);
                                 cbalt.CheckBoxAlignment = align;
                                 HeaderCheckBoxColumn chcol = (HeaderCheckBoxColumn)ColumnsHeader[j];
-                                object data2 = (object)dataTable.Rows[i][colname];
+                                object data2 = dataTable.Rows[i][colname];
                                 // DBNull is treated as 0, and the column must hold Int32 values,
                                 // as in the image case.
                                 int data2Int = data2 == System.DBNull.Value ? 0 : (int)dataTable.Rows[i][colname];
@@ -316,9 +316,7 @@ namespace Pos.Data
                                     tooltip.ToolTipTitle = coltitle;
                                     tooltip.ToolTipIcon = ToolTipIcon.Info;
                                     tooltip.IsBalloon = false;
-                                    // data3 is already a string, so ToString returns the same
-                                    // text.
-                                    showText.ToolTipText = data3.ToString();
+                                    showText.ToolTipText = data3;
                                     showText.AddController(tooltip);
                                 }
                                 Grid[i + 1, j] = showText;
@@ -332,7 +330,7 @@ namespace Pos.Data
                                     ForeColor = ColumnsHeader[j].ForeColor,
                                     TextAlignment = align
                                 };
-                                object data4 = (object)dataTable.Rows[i][colname];
+                                object data4 = dataTable.Rows[i][colname];
                                 Cell normalText = new Cell(data4);
                                 if (ColumnsHeader.ToolTip)
                                 {
@@ -449,7 +447,7 @@ namespace Pos.Data
                         //tipo: Image
                         case ColumnType.Image:
                             HeaderImageColumn imgsgl = (HeaderImageColumn)ColumnsHeader[i];
-                            object data = (object)Data[colname];
+                            object data = Data[colname];
                             int dataInt = data == System.DBNull.Value ? 0 : (int)Data[colname];
                             bool draw = imgsgl.toDraw(dataInt);
                             Cell imgsngl = new Cell();
@@ -513,7 +511,7 @@ namespace Pos.Data
                             CheckBoxBackColorAlternate cbalt = new CheckBoxBackColorAlternate(Alternate1, Alternate2);
                             cbalt.CheckBoxAlignment = align;
                             HeaderCheckBoxColumn chcol = (HeaderCheckBoxColumn)ColumnsHeader[i];
-                            object data2 = (object)Data[colname];
+                            object data2 = Data[colname];
                             int data2Int = data2 == System.DBNull.Value ? 0 : (int)Data[colname];
                             bool setchecked = chcol.SetChecked(data2Int);
                             SourceGrid.Cells.CheckBox cb = new SourceGrid.Cells.CheckBox("", setchecked);
@@ -538,7 +536,7 @@ namespace Pos.Data
                                 tooltip.ToolTipTitle = coltitle;
                                 tooltip.ToolTipIcon = ToolTipIcon.Info;
                                 tooltip.IsBalloon = false;
-                                showText.ToolTipText = data3.ToString();
+                                showText.ToolTipText = data3;
                                 showText.AddController(tooltip);
                             }
                             Grid[GridRowIndex + 1, i] = showText;
@@ -552,7 +550,7 @@ namespace Pos.Data
                                 ForeColor = ColumnsHeader[i].ForeColor,
                                 TextAlignment = align
                             };
-                            object data4 = (object)Data[colname];
+                            object data4 = Data[colname];
                             Cell normalText = new Cell(data4);
                             if (ColumnsHeader.ToolTip)
                             {

@@ -153,7 +153,7 @@ namespace Pos.Data
             Int32 PDVStopa = vatRow.ClValue;
             // The product is formed in long before the decimal division, so only the final
             // quotient is rounded.
-            decimal val = (Int64)(total * PDVStopa) / (10000.00M + (decimal)PDVStopa);
+            decimal val = (total * PDVStopa) / (10000.00M + (decimal)PDVStopa);
             long value = (long)decimal.Round(val, 0, MidpointRounding.AwayFromZero);
             return value;
         }

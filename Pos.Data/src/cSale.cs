@@ -21,7 +21,7 @@ namespace Pos.Data
 
         public int Clear()
         {
-            DsSale.TbBenchRow row = (DsSale.TbBenchRow)this.m_dsSell.TbBench.FindByClID(this.m_tableID);
+            DsSale.TbBenchRow row = this.m_dsSell.TbBench.FindByClID(this.m_tableID);
             this.m_items = null;
             this.m_header = null;
             if (row != null)
@@ -48,7 +48,7 @@ namespace Pos.Data
 
         public void NewSale(int ID)
         {
-            DsSale.TbBenchRow row = (DsSale.TbBenchRow)this.m_dsSell.TbBench.FindByClID(ID);
+            DsSale.TbBenchRow row = this.m_dsSell.TbBench.FindByClID(ID);
             if (row != null)
             {
                 throw new InvalidOperationException("Pokušaj kreiranja novog računa. Račun sa oznakom stola " + ID + " već postoji!");
@@ -61,7 +61,7 @@ namespace Pos.Data
 
         private void SelectTable(int UserID)
         {
-            DsSale.TbBenchRow row = (DsSale.TbBenchRow)this.m_dsSell.TbBench.FindByClID(this.m_tableID);
+            DsSale.TbBenchRow row = this.m_dsSell.TbBench.FindByClID(this.m_tableID);
             if (row != null)
             {
                 this.m_items = (DsSale.TbItemsDataTable)row.ClItems;
@@ -109,7 +109,7 @@ namespace Pos.Data
         {
             get
             {
-                DsSale.TbBenchRow row = (DsSale.TbBenchRow)this.m_dsSell.TbBench.FindByClID(this.m_tableID);
+                DsSale.TbBenchRow row = this.m_dsSell.TbBench.FindByClID(this.m_tableID);
                 if (row != null)
                 {
                     return ("Sto #" + row.ClID);
