@@ -597,7 +597,6 @@ namespace Pos.Data
             //ako je prazan header izlaz
             if ((Header == null) || (Header.ColumnCount == 0) || (grid.ColumnsCount == 0)) return;
 
-            GridHeader chead = Header;
             int totaldefaultwidth = Grids.CalculateDefaultWidth(Header);
             int totalwidth = Grids.GetMaxColumnsWidth(grid);
 

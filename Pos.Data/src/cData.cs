@@ -138,9 +138,7 @@ namespace Pos.Data
         {
             long val1 = Price * Quantity;
             decimal val2 = val1 / 1000M;
-            long Total = (long)Math.Round(val2, MidpointRounding.AwayFromZero);
-
-            return Total;
+            return (long)Math.Round(val2, MidpointRounding.AwayFromZero);
         }
         /// <summary>
         /// Takes out the tax already inside a gross total. The rate ClValue is in hundredths of a
@@ -154,8 +152,7 @@ namespace Pos.Data
             // The product is formed in long before the decimal division, so only the final
             // quotient is rounded.
             decimal val = (total * PDVStopa) / (10000.00M + (decimal)PDVStopa);
-            long value = (long)decimal.Round(val, 0, MidpointRounding.AwayFromZero);
-            return value;
+            return (long)decimal.Round(val, 0, MidpointRounding.AwayFromZero);
         }
         /// <summary>
         /// Discount is in hundredths of a percent. Price is widened to Int64 so the multiply cannot
