@@ -126,12 +126,12 @@ namespace Pos.Data
                 DsSale.TbBenchDataTable tbBench = this.m_dsSell.TbBench;
                 foreach (DsSale.TbBenchRow row in tbBench.Select("", "ClID"))
                 {
-                    DsSale.TbBenchShowRow row2 = this.m_dsSell.TbBenchShow.NewTbBenchShowRow();
-                    row2.ClID = row.ClID;
-                    row2.ClStatus = ((DsSale.TbHeaderRow)row.ClHeader).ClTotal > 0L;
-                    row2.ClName = "Sto #" + row2.ClID;
-                    row2.ClAmount = ((DsSale.TbHeaderRow)row.ClHeader).ClTotal;
-                    this.m_dsSell.TbBenchShow.Rows.Add(row2);
+                    DsSale.TbBenchShowRow showRow = this.m_dsSell.TbBenchShow.NewTbBenchShowRow();
+                    showRow.ClID = row.ClID;
+                    showRow.ClStatus = ((DsSale.TbHeaderRow)row.ClHeader).ClTotal > 0L;
+                    showRow.ClName = "Sto #" + showRow.ClID;
+                    showRow.ClAmount = ((DsSale.TbHeaderRow)row.ClHeader).ClTotal;
+                    this.m_dsSell.TbBenchShow.Rows.Add(showRow);
                 }
                 this.m_dsSell.TbBenchShow.AcceptChanges();
                 return this.m_dsSell.TbBenchShow;
