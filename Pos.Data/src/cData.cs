@@ -185,24 +185,24 @@ namespace Pos.Data
                 string separator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 int pos = sQuantity.IndexOf(separator);
                 if (pos < 0) { pos = sQuantity.Length; sQuantity += separator; } // a whole number has no separator
-                long _Long = Convert.ToInt64(sQuantity.Substring(0, pos)) * 1000;
+                long wholePart = Convert.ToInt64(sQuantity.Substring(0, pos)) * 1000;
                 // Padding to three digits turns the text fraction back into thousandths. Example:
                 // ".5" becomes 500, not 5.
-                int _Int = Convert.ToInt32(sQuantity.Substring(pos + 1).PadRight(3, '0'));
+                int fraction = Convert.ToInt32(sQuantity.Substring(pos + 1).PadRight(3, '0'));
 
-                if (_Int > 0)
+                if (fraction > 0)
                 {
-                    list.Add(_Int);
+                    list.Add(fraction);
                 }
-                int ii = 0;
+                int piece = 0;
                 do
                 {
                     // Each chunk is capped at 99999000 so no single piece shows more than 99999
                     // whole units. The loop always adds at least one piece.
-                    ii = _Long > 99999000 ? 99999000 : (int)_Long;
-                    _Long = _Long - ii;
-                    list.Add(ii);
-                } while (_Long > 0);
+                    piece = wholePart > 99999000 ? 99999000 : (int)wholePart;
+                    wholePart = wholePart - piece;
+                    list.Add(piece);
+                } while (wholePart > 0);
             }
 
             return list.ToArray();
