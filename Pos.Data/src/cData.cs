@@ -199,7 +199,7 @@ namespace Pos.Data
                 {
                     // Each chunk is capped at 99999000 so no single piece shows more than 99999
                     // whole units. The loop always adds at least one piece.
-                    piece = wholePart > 99999000 ? 99999000 : (int)wholePart;
+                    piece = wholePart > cItem.MAX_QUANTITY ? cItem.MAX_QUANTITY : (int)wholePart;
                     wholePart = wholePart - piece;
                     list.Add(piece);
                 } while (wholePart > 0);
