@@ -285,11 +285,11 @@ namespace Pos.Data
                                 CheckBoxBackColorAlternate cbalt = new CheckBoxBackColorAlternate(Alternate1, Alternate2);
                                 cbalt.CheckBoxAlignment = align;
                                 HeaderCheckBoxColumn chcol = (HeaderCheckBoxColumn)ColumnsHeader[j];
-                                object data2 = dataTable.Rows[i][colname];
+                                object checkData = dataTable.Rows[i][colname];
                                 // DBNull is treated as 0, and the column must hold Int32 values,
                                 // as in the image case.
-                                int data2Int = data2 == System.DBNull.Value ? 0 : (int)dataTable.Rows[i][colname];
-                                bool setchecked = chcol.SetChecked(data2Int);
+                                int checkDataInt = checkData == System.DBNull.Value ? 0 : (int)dataTable.Rows[i][colname];
+                                bool setchecked = chcol.SetChecked(checkDataInt);
                                 SourceGrid.Cells.CheckBox cb = new SourceGrid.Cells.CheckBox("", setchecked);
                                 // The tag mirrors the initial checked state as 1 or 0.
                                 cb.Tag = setchecked ? 1 : 0;
@@ -308,15 +308,15 @@ namespace Pos.Data
                                 // The value is masked according to the column's Position before
                                 // display. The tooltip reuses the masked text, so the raw value is
                                 // never shown in a tooltip.
-                                string data3 = cData.MaskObject(dataTable.Rows[i][colname], hsc.Position);
-                                Cell showText = new Cell(data3);
+                                string maskedText = cData.MaskObject(dataTable.Rows[i][colname], hsc.Position);
+                                Cell showText = new Cell(maskedText);
                                 if (ColumnsHeader.ToolTip)
                                 {
                                     SourceGrid.Cells.Controllers.ToolTipText tooltip = new SourceGrid.Cells.Controllers.ToolTipText();
                                     tooltip.ToolTipTitle = coltitle;
                                     tooltip.ToolTipIcon = ToolTipIcon.Info;
                                     tooltip.IsBalloon = false;
-                                    showText.ToolTipText = data3;
+                                    showText.ToolTipText = maskedText;
                                     showText.AddController(tooltip);
                                 }
                                 Grid[i + 1, j] = showText;
@@ -330,8 +330,8 @@ namespace Pos.Data
                                     ForeColor = ColumnsHeader[j].ForeColor,
                                     TextAlignment = align
                                 };
-                                object data4 = dataTable.Rows[i][colname];
-                                Cell normalText = new Cell(data4);
+                                object cellValue = dataTable.Rows[i][colname];
+                                Cell normalText = new Cell(cellValue);
                                 if (ColumnsHeader.ToolTip)
                                 {
                                     SourceGrid.Cells.Controllers.ToolTipText tooltip = new SourceGrid.Cells.Controllers.ToolTipText();
@@ -339,7 +339,7 @@ namespace Pos.Data
                                     tooltip.ToolTipIcon = ToolTipIcon.Info;
                                     tooltip.IsBalloon = false;
                                     // A DBNull value gives the tooltip text of DBNull.ToString().
-                                    normalText.ToolTipText = data4.ToString();
+                                    normalText.ToolTipText = cellValue.ToString();
                                     normalText.AddController(tooltip);
                                 }
                                 Grid[i + 1, j] = normalText;
@@ -511,9 +511,9 @@ namespace Pos.Data
                             CheckBoxBackColorAlternate cbalt = new CheckBoxBackColorAlternate(Alternate1, Alternate2);
                             cbalt.CheckBoxAlignment = align;
                             HeaderCheckBoxColumn chcol = (HeaderCheckBoxColumn)ColumnsHeader[i];
-                            object data2 = Data[colname];
-                            int data2Int = data2 == System.DBNull.Value ? 0 : (int)Data[colname];
-                            bool setchecked = chcol.SetChecked(data2Int);
+                            object checkData = Data[colname];
+                            int checkDataInt = checkData == System.DBNull.Value ? 0 : (int)Data[colname];
+                            bool setchecked = chcol.SetChecked(checkDataInt);
                             SourceGrid.Cells.CheckBox cb = new SourceGrid.Cells.CheckBox("", setchecked);
                             cb.Tag = setchecked ? 1 : 0;
                             Grid[GridRowIndex + 1, i] = cb;
@@ -528,15 +528,15 @@ namespace Pos.Data
                                 ForeColor = ColumnsHeader[i].ForeColor,
                                 TextAlignment = align
                             };
-                            string data3 = cData.MaskObject(Data[colname], hsc.Position);
-                            Cell showText = new Cell(data3);
+                            string maskedText = cData.MaskObject(Data[colname], hsc.Position);
+                            Cell showText = new Cell(maskedText);
                             if (ColumnsHeader.ToolTip)
                             {
                                 SourceGrid.Cells.Controllers.ToolTipText tooltip = new SourceGrid.Cells.Controllers.ToolTipText();
                                 tooltip.ToolTipTitle = coltitle;
                                 tooltip.ToolTipIcon = ToolTipIcon.Info;
                                 tooltip.IsBalloon = false;
-                                showText.ToolTipText = data3;
+                                showText.ToolTipText = maskedText;
                                 showText.AddController(tooltip);
                             }
                             Grid[GridRowIndex + 1, i] = showText;
@@ -550,15 +550,15 @@ namespace Pos.Data
                                 ForeColor = ColumnsHeader[i].ForeColor,
                                 TextAlignment = align
                             };
-                            object data4 = Data[colname];
-                            Cell normalText = new Cell(data4);
+                            object cellValue = Data[colname];
+                            Cell normalText = new Cell(cellValue);
                             if (ColumnsHeader.ToolTip)
                             {
                                 SourceGrid.Cells.Controllers.ToolTipText tooltip = new SourceGrid.Cells.Controllers.ToolTipText();
                                 tooltip.ToolTipTitle = coltitle;
                                 tooltip.ToolTipIcon = ToolTipIcon.Info;
                                 tooltip.IsBalloon = false;
-                                normalText.ToolTipText = data4.ToString();
+                                normalText.ToolTipText = cellValue.ToString();
                                 normalText.AddController(tooltip);
                             }
                             Grid[GridRowIndex + 1, i] = normalText;
