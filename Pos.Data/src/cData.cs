@@ -138,9 +138,7 @@ namespace Pos.Data
         {
             long val1 = Price * Quantity;
             decimal val2 = val1 / 1000M;
-            long Total = (long)Math.Round(val2, MidpointRounding.AwayFromZero);
-
-            return Total;
+            return (long)Math.Round(val2, MidpointRounding.AwayFromZero);
         }
         /// <summary>
         /// Takes out the tax already inside a gross total. The rate ClValue is in hundredths of a
@@ -153,9 +151,8 @@ namespace Pos.Data
             Int32 PDVStopa = vatRow.ClValue;
             // The product is formed in long before the decimal division, so only the final
             // quotient is rounded.
-            decimal val = (Int64)(total * PDVStopa) / (10000.00M + (decimal)PDVStopa);
-            long value = (long)decimal.Round(val, 0, MidpointRounding.AwayFromZero);
-            return value;
+            decimal val = (total * PDVStopa) / (10000.00M + (decimal)PDVStopa);
+            return (long)decimal.Round(val, 0, MidpointRounding.AwayFromZero);
         }
         /// <summary>
         /// Discount is in hundredths of a percent. Price is widened to Int64 so the multiply cannot
@@ -188,24 +185,24 @@ namespace Pos.Data
                 string separator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 int pos = sQuantity.IndexOf(separator);
                 if (pos < 0) { pos = sQuantity.Length; sQuantity += separator; } // a whole number has no separator
-                long _Long = Convert.ToInt64(sQuantity.Substring(0, pos)) * 1000;
+                long wholePart = Convert.ToInt64(sQuantity.Substring(0, pos)) * 1000;
                 // Padding to three digits turns the text fraction back into thousandths. Example:
                 // ".5" becomes 500, not 5.
-                int _Int = Convert.ToInt32(sQuantity.Substring(pos + 1).PadRight(3, '0'));
+                int fraction = Convert.ToInt32(sQuantity.Substring(pos + 1).PadRight(3, '0'));
 
-                if (_Int > 0)
+                if (fraction > 0)
                 {
-                    list.Add(_Int);
+                    list.Add(fraction);
                 }
-                int ii = 0;
+                int piece = 0;
                 do
                 {
                     // Each chunk is capped at 99999000 so no single piece shows more than 99999
                     // whole units. The loop always adds at least one piece.
-                    ii = _Long > 99999000 ? 99999000 : (int)_Long;
-                    _Long = _Long - ii;
-                    list.Add(ii);
-                } while (_Long > 0);
+                    piece = wholePart > cItem.MAX_QUANTITY ? cItem.MAX_QUANTITY : (int)wholePart;
+                    wholePart = wholePart - piece;
+                    list.Add(piece);
+                } while (wholePart > 0);
             }
 
             return list.ToArray();
