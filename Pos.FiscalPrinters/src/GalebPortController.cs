@@ -26,18 +26,18 @@ namespace Pos.FiscalPrinters
                 {
                     r = (byte)serialPort.ReadByte();
 
-                    if (r == 21)
+                    if (r == FiscalPrinter.ASCII_NAK)
                     {
                         data[count++] = r;
                         return false;
                     }
 
-                    if (r == 22)
+                    if (r == FiscalPrinter.ASCII_SYNC)
                         continue;
 
-                    if (r == 3)
+                    if (r == FiscalPrinter.ASCII_ETX)
                     {
-                        data[count++] = 3;
+                        data[count++] = FiscalPrinter.ASCII_ETX;
                         return true;
                     }
 

@@ -81,21 +81,21 @@ namespace Pos.FiscalPrinters
                     {
                         // Before STX, ACK (6), byte 8 and other noise are skipped; NAK (21) ends
                         // the read as a failure.
-                        if (r == 6)
+                        if (r == FiscalPrinter.ASCII_ACK)
                             continue;
 
-                        if (r == 2)
+                        if (r == FiscalPrinter.ASCII_STX)
                         {
                             isDataArea = true;
-                            data[0] = 2;
+                            data[0] = FiscalPrinter.ASCII_STX;
                             count++;
                             isLengthArea = true;
                         }
 
-                        if (r == 8) // Waiting answer from printer
+                        if (r == FiscalPrinter.ASCII_BS) // Waiting answer from printer
                             continue;
 
-                        if (r == 21)  // NAK
+                        if (r == FiscalPrinter.ASCII_NAK)  // NAK
                             return false;
 
                         continue;
