@@ -283,7 +283,7 @@ namespace Pos.FiscalPrinters
         public virtual void Connect(string port, int baud)
         {
             // Both timeouts are fixed at 500, matching READ_TIMEOUT and WRITE_TIMEOUT.
-            _port.Connect(port, baud, 500, 500);
+            _port.Connect(port, baud, READ_TIMEOUT, WRITE_TIMEOUT);
         }
 
         /// <summary>
@@ -357,14 +357,14 @@ namespace Pos.FiscalPrinters
                 byte[] status = new byte[STATUS_LEN];
 
                 //Preuzimamo prvi podatak(polje STATUS) iz primljene poruke.
-                int ii = Array.IndexOf(recData, (byte)0x04) + 1;
+                int ii = Array.IndexOf(recData, FiscalPrinter.ASCII_EOT) + 1;
                 Array.Copy(recData, ii, status, 0, STATUS_LEN);
                 SetErrorFlags(status);
 
                 //Preuzimamo ostale podatke iz primljene poruke(od CMD do kraja poruke).
                 // CMD is searched from its own place (index 3), past the length and SEQ bytes.
                 int iS = Array.IndexOf(recData, CMD, 3) + 1;
-                int iF = Array.IndexOf(recData, (byte)0x04);
+                int iF = Array.IndexOf(recData, FiscalPrinter.ASCII_EOT);
                 int length = iF - iS;
                 if (length > 0)
                 {
@@ -373,7 +373,7 @@ namespace Pos.FiscalPrinters
                     string messageU = Printer2Unicode(message);
                     // Fields are split on commas only, so a comma inside text splits that field;
                     // an empty data section gives one empty string.
-                    return messageU.Split(',');
+                    return messageU.Split(SPLITER);
                 }
                 else
                     return new string[] { "" };
@@ -450,9 +450,9 @@ namespace Pos.FiscalPrinters
             byte tmp = (byte)(lenght - 6 + 32);
             // 0x05 is added now because the checksum covers length, SEQ, code, data and the 0x05
             // byte.
-            uint sum = (uint)tmp + (uint)SEQ + (uint)Code + (uint)0x05;
+            uint sum = (uint)tmp + (uint)SEQ + (uint)Code + FiscalPrinter.ASCII_ENQ;
 
-            packet[0] = (byte)0x01;
+            packet[0] = FiscalPrinter.ASCII_SOH;
             packet[1] = (byte)tmp;
             packet[2] = SEQ;
             packet[3] = Code;
@@ -466,8 +466,8 @@ namespace Pos.FiscalPrinters
                 sum += tmp;
             }
 
-            packet[lenght - 6] = (byte)0x05;
-            packet[lenght - 1] = (byte)0x03;
+            packet[lenght - 6] = FiscalPrinter.ASCII_ENQ;
+            packet[lenght - 1] = FiscalPrinter.ASCII_ETX;
 
             // The sum is sent as four hex digits, each as 0x30 plus the nibble: letters are moved
             // down by 7, so 'A' (0x41) becomes 0x3A.
@@ -531,7 +531,7 @@ namespace Pos.FiscalPrinters
         {
             // A valid reply has the 0x04 separator 13 bytes before the end, leaving 6 status
             // bytes, 0x05, four checksum bytes and 0x03, and must echo the sent SEQ and CMD.
-            if (ReadCount > 16 && Data[0] == 0x01 && Data[2] == SEQ && Data[3] == CMD && Data[ReadCount - 13] == 0x04 && Data[ReadCount - 6] == 0x05 && Data[ReadCount - 1] == 0x03)
+            if (ReadCount > 16 && Data[0] == FiscalPrinter.ASCII_SOH && Data[2] == SEQ && Data[3] == CMD && Data[ReadCount - 13] == FiscalPrinter.ASCII_EOT && Data[ReadCount - 6] == FiscalPrinter.ASCII_ENQ && Data[ReadCount - 1] == FiscalPrinter.ASCII_ETX)
             {
                 byte temp = 0;
                 uint sum = 0x00;
