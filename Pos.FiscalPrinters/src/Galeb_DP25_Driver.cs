@@ -497,34 +497,34 @@ namespace Pos.FiscalPrinters
         {
             // Bits are read from status bytes 0, 1, 2, 4 and 5; byte 3 is not decoded.
             byte field = Status[0];
-            eMechanic = ((field & 0x10) > 0);
-            eDisplay = ((field & 0x08) > 0);
-            eDateTime = ((field & 0x04) > 0);
-            eComandCode = ((field & 0x02) > 0);
-            eSyntax = ((field & 0x01) > 0);
+            eMechanic = ((field & FiscalPrinter.BIT_MASK_4) > 0);
+            eDisplay = ((field & FiscalPrinter.BIT_MASK_3) > 0);
+            eDateTime = ((field & FiscalPrinter.BIT_MASK_2) > 0);
+            eComandCode = ((field & FiscalPrinter.BIT_MASK_1) > 0);
+            eSyntax = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[1];
-            eCoverOpen = ((field & 0x20) > 0);
-            eRamMemoryError = ((field & 0x10) > 0);
-            eRamMemoryNull = ((field & 0x04) > 0);
-            eCommandFiscalMode = ((field & 0x02) > 0);
-            eAmountError = ((field & 0x01) > 0);
+            eCoverOpen = ((field & FiscalPrinter.BIT_MASK_5) > 0);
+            eRamMemoryError = ((field & FiscalPrinter.BIT_MASK_4) > 0);
+            eRamMemoryNull = ((field & FiscalPrinter.BIT_MASK_2) > 0);
+            eCommandFiscalMode = ((field & FiscalPrinter.BIT_MASK_1) > 0);
+            eAmountError = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[2];
-            eOpenNonFiscal = ((field & 0x20) > 0);
-            eControlPaperLow = ((field & 0x10) > 0);
-            eOpenFiscal = ((field & 0x08) > 0);
-            eControlPaperEmpty = ((field & 0x04) > 0);
-            eReciptPaperLow = ((field & 0x02) > 0);
-            eReciptPaperEmpty = ((field & 0x01) > 0);
+            eOpenNonFiscal = ((field & FiscalPrinter.BIT_MASK_5) > 0);
+            eControlPaperLow = ((field & FiscalPrinter.BIT_MASK_4) > 0);
+            eOpenFiscal = ((field & FiscalPrinter.BIT_MASK_3) > 0);
+            eControlPaperEmpty = ((field & FiscalPrinter.BIT_MASK_2) > 0);
+            eReciptPaperLow = ((field & FiscalPrinter.BIT_MASK_1) > 0);
+            eReciptPaperEmpty = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[4];
-            eFiscalMemoryFull = ((field & 0x10) > 0);
-            eFiscalMemoryNotExist = ((field & 0x04) > 0);
-            eFiscalMemoryWriteError = ((field & 0x01) > 0);
+            eFiscalMemoryFull = ((field & FiscalPrinter.BIT_MASK_4) > 0);
+            eFiscalMemoryNotExist = ((field & FiscalPrinter.BIT_MASK_2) > 0);
+            eFiscalMemoryWriteError = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[5];
-            eFiscalMemoryReadOnly = ((field & 0x01) > 0);
+            eFiscalMemoryReadOnly = ((field & FiscalPrinter.BIT_MASK_0) > 0);
         }
 
         protected virtual bool CheckMessage(byte[] Data, int ReadCount)
@@ -583,26 +583,26 @@ namespace Pos.FiscalPrinters
         protected override void SetErrorFlags(byte[] Status)
         {
             byte field = Status[0];
-            eDisplay = ((field & 0x08) > 0);
-            eDateTime = ((field & 0x04) > 0);
-            eComandCode = ((field & 0x02) > 0);
-            eSyntax = ((field & 0x01) > 0);
+            eDisplay = ((field & FiscalPrinter.BIT_MASK_3) > 0);
+            eDateTime = ((field & FiscalPrinter.BIT_MASK_2) > 0);
+            eComandCode = ((field & FiscalPrinter.BIT_MASK_1) > 0);
+            eSyntax = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[1];
-            eCommandFiscalMode = ((field & 0x02) > 0);
-            eAmountError = ((field & 0x01) > 0);
+            eCommandFiscalMode = ((field & FiscalPrinter.BIT_MASK_1) > 0);
+            eAmountError = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[2];
-            eOpenNonFiscal = ((field & 0x20) > 0);
-            eOpenFiscal = ((field & 0x08) > 0);
-            eReciptPaperEmpty = ((field & 0x01) > 0);
+            eOpenNonFiscal = ((field & FiscalPrinter.BIT_MASK_5) > 0);
+            eOpenFiscal = ((field & FiscalPrinter.BIT_MASK_3) > 0);
+            eReciptPaperEmpty = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[4];
-            eFiscalMemoryFull = ((field & 0x10) > 0);
-            eFiscalMemoryWriteError = ((field & 0x01) > 0);
+            eFiscalMemoryFull = ((field & FiscalPrinter.BIT_MASK_4) > 0);
+            eFiscalMemoryWriteError = ((field & FiscalPrinter.BIT_MASK_0) > 0);
 
             field = Status[5];
-            eFiscalMemoryReadOnly = ((field & 0x01) > 0);
+            eFiscalMemoryReadOnly = ((field & FiscalPrinter.BIT_MASK_0) > 0);
         }        
     }
 
