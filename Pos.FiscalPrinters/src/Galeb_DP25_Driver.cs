@@ -453,7 +453,7 @@ namespace Pos.FiscalPrinters
             uint sum = (uint)tmp + (uint)SEQ + (uint)Code + FiscalPrinter.ASCII_ENQ;
 
             packet[0] = FiscalPrinter.ASCII_SOH;
-            packet[1] = (byte)tmp;
+            packet[1] = tmp;
             packet[2] = SEQ;
             packet[3] = Code;
 
