@@ -96,22 +96,22 @@ namespace Pos.FiscalPrinters
 
         public override int CheckPrinterStatus(out string WarningMessage)
         {
-            StringBuilder v1 = new StringBuilder(20);
-            StringBuilder v2 = new StringBuilder(20);
-            StringBuilder v3 = new StringBuilder(20);
-            StringBuilder v4 = new StringBuilder(20);
+            StringBuilder sTran = new StringBuilder(20);
+            StringBuilder sLine = new StringBuilder(20);
+            StringBuilder sSubTot = new StringBuilder(20);
+            StringBuilder sPrn = new StringBuilder(20);
 
-            // ThermalTranReadOut fills v1 with the open fiscal receipt flag and v4 with the open
+            // ThermalTranReadOut fills sTran with the open fiscal receipt flag and sPrn with the open
             // non-fiscal flag.
-            ThermalDll.ThermalTranReadOut(v1, v2, v3, v4);
+            ThermalDll.ThermalTranReadOut(sTran, sLine, sSubTot, sPrn);
             int iErr = ThermalDll.ThermalGetLastErrorID();
             if (iErr != 0)
                 throw new FiscalPrinterException(ThermalDll.ThermalGetLastErrorMsg());
 
             try
             {
-                bool openFiscal = v1.ToString() == "1";
-                bool openNonFiscal = v4.ToString() == "1";
+                bool openFiscal = sTran.ToString() == "1";
+                bool openNonFiscal = sPrn.ToString() == "1";
 
                 if (openFiscal)
                 {
@@ -140,12 +140,12 @@ namespace Pos.FiscalPrinters
         public override int FiscalTransactionStatus(out bool OpenFiscal, out bool OpenNonFiscal, out int Items, 
             out decimal Amount, out decimal Tender)
         {
-            StringBuilder v1 = new StringBuilder(20);
-            StringBuilder v2 = new StringBuilder(20);
-            StringBuilder v3 = new StringBuilder(20);
-            StringBuilder v4 = new StringBuilder(20);
+            StringBuilder sTran = new StringBuilder(20);
+            StringBuilder sLine = new StringBuilder(20);
+            StringBuilder sSubTot = new StringBuilder(20);
+            StringBuilder sPrn = new StringBuilder(20);
 
-            ThermalDll.ThermalTranReadOut(v1, v2, v3, v4);
+            ThermalDll.ThermalTranReadOut(sTran, sLine, sSubTot, sPrn);
             int iErr = ThermalDll.ThermalGetLastErrorID();
             if (iErr != 0)
                 throw new FiscalPrinterException(ThermalDll.ThermalGetLastErrorMsg());
@@ -155,14 +155,14 @@ namespace Pos.FiscalPrinters
                 Items = 0;
                 Amount = 0;
                 Tender = 0;
-                OpenFiscal = v1.ToString() == "1";
-                OpenNonFiscal = v4.ToString() == "1";
+                OpenFiscal = sTran.ToString() == "1";
+                OpenNonFiscal = sPrn.ToString() == "1";
 
                 if (OpenFiscal)
                 {
-                    Items = int.Parse(v2.ToString());
+                    Items = int.Parse(sLine.ToString());
                     // The device reports minor units; e.g. "12345" becomes 123.45.
-                    Amount = decimal.Round(decimal.Parse(v3.ToString()) / 100, 2, MidpointRounding.AwayFromZero);
+                    Amount = decimal.Round(decimal.Parse(sSubTot.ToString()) / 100, 2, MidpointRounding.AwayFromZero);
                 }
             }
             catch (Exception exc)
@@ -212,23 +212,23 @@ namespace Pos.FiscalPrinters
 
         public override int PrintFreeText(string[] Text)
         {
-            StringBuilder v1 = new StringBuilder(20);
-            StringBuilder v2 = new StringBuilder(20);
-            StringBuilder v3 = new StringBuilder(20);
-            StringBuilder v4 = new StringBuilder(20);
+            StringBuilder sTran = new StringBuilder(20);
+            StringBuilder sLine = new StringBuilder(20);
+            StringBuilder sSubTot = new StringBuilder(20);
+            StringBuilder sPrn = new StringBuilder(20);
 
-            ThermalDll.ThermalTranReadOut(v1, v2, v3, v4);
+            ThermalDll.ThermalTranReadOut(sTran, sLine, sSubTot, sPrn);
             int iErr = ThermalDll.ThermalGetLastErrorID();
             if (iErr != 0)
                 throw new FiscalPrinterException(ThermalDll.ThermalGetLastErrorMsg());
 
-            if (v1.ToString() == "1")
+            if (sTran.ToString() == "1")
             {
                 throw new FiscalPrinterException("Otvoren fiskalni račun!");
             }
 
             // An open non-fiscal block is closed first so the free text starts a new block.
-            if (v4.ToString() == "1")
+            if (sPrn.ToString() == "1")
             {
                 ThermalDll.ThermalInfoEnd();
                 iErr = ThermalDll.ThermalGetLastErrorID();
@@ -307,20 +307,20 @@ namespace Pos.FiscalPrinters
             if (iErr != 0)
                 throw new FiscalPrinterException(ThermalDll.ThermalGetLastErrorMsg());
 
-            int v1 = 0;
-            int v2 = 0;
-            int v3 = 0;
-            int v4 = 0;
-            int v5 = 0;
-            int v6 = 0;
-            int v7 = 0;
-            int v8 = 0;
-            int v9 = 0;
+            int Tot1 = 0;
+            int Tot2 = 0;
+            int Tot3 = 0;
+            int Tot4 = 0;
+            int Tot5 = 0;
+            int Tot6 = 0;
+            int Tot7 = 0;
+            int Tot8 = 0;
+            int Tot9 = 0;
             int TotalRec = 0;
             int TodayRec = 0;
             int TotNonfisc = 0;
             int TodayNonfisc = 0;
-            ThermalDll.ThermalGetTotalizers(ref v1, ref v2, ref v3, ref v4, ref v5, ref v6, ref v7, ref v8, ref v9,
+            ThermalDll.ThermalGetTotalizers(ref Tot1, ref Tot2, ref Tot3, ref Tot4, ref Tot5, ref Tot6, ref Tot7, ref Tot8, ref Tot9,
                 ref TotalRec, ref TodayRec, ref TotNonfisc, ref TodayNonfisc);
 
             // Counter read failure is not fatal; the receipt is already closed, so both counts
