@@ -18,10 +18,6 @@ namespace Pos.FiscalPrinters
 		internal const int HEADER_LINES_COUNT = 6;
 		internal const int ADVERTISING_LINES_COUNT = 4;
 		internal const int HEADER_MAX_LEN = 36;
-		/// <summary>
-		/// Besides the receipt line limit, this value is also used as the 200 ms wait in
-		/// PrintFreeText.
-		/// </summary>
 		internal const int RECEIPT_LINE_MAX = 200;
 		internal const int ITEMS_MAX_COUNT = 65023;
 
@@ -102,7 +98,7 @@ namespace Pos.FiscalPrinters
 							a ++;
 							if (a == 5) 	throw new FiscalPrinterException 
 								("Neuspešno otvaranje nefiskalnog računa!");
-							else									System.Threading.Thread.Sleep(RECEIPT_LINE_MAX);
+							else									System.Threading.Thread.Sleep(200);
 						}
 						else								break; 
 					}
@@ -115,7 +111,7 @@ namespace Pos.FiscalPrinters
 					this._driver.ErrorCheck(true);
 				}
 				
-				System.Threading.Thread.Sleep(RECEIPT_LINE_MAX);
+				System.Threading.Thread.Sleep(200);
 
 				// Closing is sent again on every retry, up to five tries 200 ms apart, until the
 				// non-fiscal flag clears.
@@ -137,7 +133,7 @@ namespace Pos.FiscalPrinters
 						{
 							this._driver.SendMessage( 0x27 /*'*/, string.Empty );
 							this._driver.ErrorCheck(true);
-							System.Threading.Thread.Sleep(RECEIPT_LINE_MAX);
+							System.Threading.Thread.Sleep(200);
 						}
 					}
 					else
