@@ -840,7 +840,6 @@ namespace Pos.FiscalPrinters
             
             if(res != 0)
             {
-                string error = this._driver.GetLastErrorMessage;
                 return res;
             }
             
@@ -906,7 +905,6 @@ namespace Pos.FiscalPrinters
             
             if(res != 0)
             {
-                string error = this._driver.GetLastErrorMessage;
                 return res;
             }
 
