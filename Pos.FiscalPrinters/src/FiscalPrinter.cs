@@ -415,8 +415,8 @@ namespace Pos.FiscalPrinters
                 if (result == 38)
                 {
                     Items = 0;
-                    Amount = new decimal(0);
-                    Tender = new decimal(0);
+                    Amount = 0;
+                    Tender = 0;
                     OpenFiscal = false;
                     OpenNonFiscal = false;
                     return 0;
