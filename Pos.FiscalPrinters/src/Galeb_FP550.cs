@@ -106,8 +106,8 @@ namespace Pos.FiscalPrinters
 				foreach(string Line in Text)
 				{
 					// Each line is cut to TextMaxLength before it is sent with the * command.
-					string UTF8Line = Driver_Galeb.Unicode2Printer(Line, this.TextMaxLength);
-					this._driver.SendMessage( 0x2A /***/, UTF8Line );
+					string PrinterLine = Driver_Galeb.Unicode2Printer(Line, this.TextMaxLength);
+					this._driver.SendMessage( 0x2A /***/, PrinterLine );
 					this._driver.ErrorCheck(true);
 				}
 				
