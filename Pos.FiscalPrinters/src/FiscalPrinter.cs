@@ -415,8 +415,8 @@ namespace Pos.FiscalPrinters
                 if (result == 38)
                 {
                     Items = 0;
-                    Amount = new decimal(0);
-                    Tender = new decimal(0);
+                    Amount = 0;
+                    Tender = 0;
                     OpenFiscal = false;
                     OpenNonFiscal = false;
                     return 0;
@@ -840,7 +840,6 @@ namespace Pos.FiscalPrinters
             
             if(res != 0)
             {
-                string error = this._driver.GetLastErrorMessage;
                 return res;
             }
             
@@ -906,7 +905,6 @@ namespace Pos.FiscalPrinters
             
             if(res != 0)
             {
-                string error = this._driver.GetLastErrorMessage;
                 return res;
             }
 
