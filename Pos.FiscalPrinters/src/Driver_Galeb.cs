@@ -282,7 +282,6 @@ namespace Pos.FiscalPrinters
         /// <param name="baud">Brzina komunikacije</param>
         public virtual void Connect(string port, int baud)
         {
-            // Both timeouts are fixed at 500, matching READ_TIMEOUT and WRITE_TIMEOUT.
             _port.Connect(port, baud, READ_TIMEOUT, WRITE_TIMEOUT);
         }
 

@@ -95,7 +95,7 @@ namespace Pos.FiscalPrinters
                         if (r == FiscalPrinter.ASCII_BS) // Waiting answer from printer
                             continue;
 
-                        if (r == FiscalPrinter.ASCII_NAK)  // NAK
+                        if (r == FiscalPrinter.ASCII_NAK)
                             return false;
 
                         continue;
